@@ -1,0 +1,20 @@
+using UnityEngine;
+
+/// <summary>
+/// Both methods are empty, so this component has no behaviour.
+/// </summary>
+public class ChichelogUI : MonoBehaviour
+{
+
+    // Use this for initialization
+    void Start()
+    {
+
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+
+    }
+}

@@ -1,0 +1,32 @@
+using UnityEngine;
+using UnityEngine.UI;
+using TMPro;
+
+public class RateWindow : UIGroup
+{
+    public override void EnableGroup()
+    {
+        // The window hides itself unless the "RATE_US" key already exists, so it shows only once
+        // that key has been set.
+        if(!PlayerPrefs.HasKey("RATE_US"))
+            gameObject.SetActive(false);
+    }
+
+    public void DontRateEver()
+    {
+        // Any stored value creates the key, and the key's presence is what later checks test.
+        PlayerPrefs.SetInt("RATE_US", 1);
+        gameObject.SetActive(false);
+    }
+
+    public void RateLater()
+    {
+        this.gameObject.SetActive(false);
+    }
+
+    public void RateNow()
+    {
+        Application.OpenURL("https://play.google.com/store/apps/details?id=com.rensavia.chichens");
+        gameObject.SetActive(false);
+    }
+}

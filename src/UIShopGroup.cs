@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// Exists only as a distinct UIGroup type.
+/// </summary>
+public class UIShopGroup : UIGroup {
+	
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+#pragma warning disable 0219
+/// <summary>
+/// Empty component.
+/// </summary>
+public class WorldPathCreator : MonoBehaviour
+{
+
+}
