@@ -139,9 +139,9 @@ public class CanvasManager : MonoBehaviour
 			EnableEggnergy();
     }
 
-    public void EnableBFD(eWorlds world, ChichenRawData data, string name, System.Action invokeCallback, string weigth, string description, string secondDescription, string thirdDescription)
+    public void EnableBFD(eWorlds world, ChichenRawData data, string name, System.Action callback, string grams, string desc1, string desc2, string desc3)
     {
-        bfd.EnableBFDGroup(world, data, name, invokeCallback, weigth, description, secondDescription, thirdDescription);
+        bfd.EnableBFDGroup(world, data, name, callback, grams, desc1, desc2, desc3);
     }
 
 	public Transform GetEggnergyTarget()

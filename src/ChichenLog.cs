@@ -1,6 +1,6 @@
 using UnityEngine;
 using Google2u;
-using Google2u.GameTexts;
+using static Google2u.GameTexts;
 using DG.Tweening;
 
 public static class ChichenLog

@@ -209,7 +209,7 @@ public class RoomData : MonoBehaviour {
 	/// </summary>
 	public void AnswerDoor(GameDoor doorKnocking){
 		switch(doorKnocking.type){
-			case eDoorType.NORMAL : 	if(DoorSelected!=null) {
+			case GameDoor.DoorType.Room : 	if(DoorSelected!=null) {
 											DoorSelected();
 										} break;
 			default : 	{

@@ -1,0 +1,96 @@
+using System;
+using System.Linq;
+using System.Globalization;
+using UnityEngine;
+
+namespace Google2u
+{
+	#region enums
+
+	#endregion
+
+	#region default classes
+	#pragma warning disable 649
+	// row class
+	[Serializable]
+	public class GameTextsRow: IGoogle2uRow{
+
+		#region colums
+
+		public string _EN ;
+		public string _SP ;
+
+		#endregion
+
+		#region constructor
+
+		/// <summary>
+		/// One text in English and Spanish. The first argument is the row name and is not kept.
+		/// The texts are kept exactly as given, spaces and line breaks included: some rows end in
+		/// a space that separates them from what callers append.
+		/// </summary>
+		public GameTextsRow(string __conf, string __EN , string __SP )
+		{
+			_EN =  __EN ;
+			_SP =  __SP ;
+		}
+
+		#endregion
+
+		#region accessors
+
+		public int Length { get { return 2; } }
+
+		public string this[int i] 
+		{ 
+			get {
+				return GetStringDataByIndex(i);
+			}
+		}
+
+		/// <summary>
+		/// Index order is EN, SP. Any other index gives an empty string.
+		/// </summary>
+		public string GetStringDataByIndex(int index) { 
+			string retVal = string.Empty;
+			switch (index)
+			{
+
+				case 0 : retVal = ((object)_EN).ToString();
+					break;
+				case 1 : retVal = ((object)_SP).ToString();
+					break;
+			}
+			return retVal;
+		}
+
+		/// <summary>
+		/// Case-sensitive column names without the underscore. An unknown name gives an empty
+		/// string.
+		/// </summary>
+		public string GetStringData(string colID) { 
+			string retVal = string.Empty;
+			switch (colID)
+			{
+
+				case "EN" : retVal = ((object)_EN).ToString();
+					break;
+				case "SP" : retVal = ((object)_SP).ToString();
+					break;
+			}
+			return retVal;
+		}
+
+		public override string ToString()
+		{
+			string retVal = string.Empty;
+
+			retVal += "{EN : " + ((object)_EN).ToString() + "} ";
+			retVal += "{SP : " + ((object)_SP).ToString() + "} ";
+			return retVal;
+		}
+		#endregion
+	}
+	#pragma warning restore 649
+	#endregion
+}

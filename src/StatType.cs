@@ -1,0 +1,8 @@
+/// <summary>
+/// Player stats that UserStats.UseStat reads.
+/// </summary>
+public enum StatType
+{
+    eggnergy,
+    strength,
+}

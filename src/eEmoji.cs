@@ -1,0 +1,9 @@
+/// <summary>
+/// Inline TextMeshPro sprites; the value is the sprite index Emojier writes (<sprite=N>).
+/// </summary>
+public enum eEmoji
+{
+    coin,
+    gem,
+    food,
+}
