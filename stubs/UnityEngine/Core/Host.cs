@@ -21,6 +21,7 @@ namespace UnityEngine
             PlayerPrefs.Forget();
             Time.Reset();
             Input.HostReset();
+            StandInPackages.Reset();
             Application.targetFrameRate = -1;
             PointerOverUI = false;
             s_QuitRequested = false;

@@ -1,0 +1,22 @@
+// Host side of the package stand-ins (not part of any package): StandInPackages.Reset() forgets what the
+// stand-ins for Ads, IAP, Analytics, the Android plugin, Ultimate Mobile and ProCamera2D have recorded or
+// hold open (ads initialisation and shown list, purchase approval and log, analytics events, open dialogs,
+// permission grants and pending requests, toasts, scheduled and shown notifications, shares, shake total).
+// UnityEngine.Host.Reset() calls it.
+using SA.Common.Pattern;
+
+public static class StandInPackages
+{
+    public static void Reset()
+    {
+        UnityEngine.Advertisements.Advertisement.HostReset();
+        UnityEngine.Purchasing.StandardPurchasingModule.HostReset();
+        UnityEngine.Analytics.Analytics.HostReset();
+        SA.Android.App.AndroidDialog.HostReset();
+        PermissionsManager.HostReset();
+        AndroidToast.HostReset();
+        Singleton<AndroidNotificationManager>.Instance.HostReset();
+        UM_ShareUtility.HostReset();
+        Com.LuisPedroFonseca.ProCamera2D.ProCamera2DShake.TotalShakes = 0;
+    }
+}

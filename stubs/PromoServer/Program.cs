@@ -1,0 +1,92 @@
+// Stand-in for the studio's promo-code server that HyperNetActions posts to. Listens on 127.0.0.1 only.
+//   dotnet run --project stubs/PromoServer -- PORT [CODES_FILE]     (CODES_FILE defaults to codes.json beside it)
+// Codes file: {"code": [{"reward_type": "coins"|"gems", "quantity": N}, ...], ...}
+// POST /api/claimV2/ with form fields uuid and reward (the code):
+//   200 {"code":"welcome","bundles":[{"reward_type":"coins","quantity":100}]}   first claim of a known code by that uuid
+//   404 {"error":"unknown code","code":"..."}   409 {"error":"code already used","code":"..."}
+//   400 missing field, 404 other path, 405 other method: {"error":"..."}
+// Claims (uuid + code) are remembered while the server runs.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Net;
+using System.Text;
+using System.Text.Json.Nodes;
+
+int port = args.Length > 0 ? int.Parse(args[0]) : 8765;
+string codesPath = args.Length > 1 ? args[1] : Path.Combine(AppContext.BaseDirectory, "codes.json");
+var codes = new Dictionary<string, JsonArray>();
+foreach (var pair in JsonNode.Parse(File.ReadAllText(codesPath)).AsObject())
+    codes[Slug(pair.Key)] = pair.Value.AsArray();
+var claimed = new HashSet<string>();
+
+var listener = new HttpListener();
+listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
+listener.Start();
+Console.WriteLine("PromoServer: http://127.0.0.1:" + port + "/api/claimV2/ with " + codes.Count + " codes from " + codesPath);
+
+while (true)
+{
+    HttpListenerContext ctx = listener.GetContext();
+    int status;
+    JsonObject body;
+    try { (status, body) = Handle(ctx.Request); }
+    catch (Exception e) { (status, body) = (500, Error(e.Message)); }
+    Console.WriteLine(ctx.Request.HttpMethod + " " + ctx.Request.Url.AbsolutePath + " -> " + status + " " + body.ToJsonString());
+    byte[] bytes = Encoding.UTF8.GetBytes(body.ToJsonString());
+    ctx.Response.StatusCode = status;
+    ctx.Response.ContentType = "application/json; charset=utf-8";
+    ctx.Response.ContentLength64 = bytes.Length;
+    ctx.Response.OutputStream.Write(bytes, 0, bytes.Length);
+    ctx.Response.Close();
+}
+
+(int, JsonObject) Handle(HttpListenerRequest req)
+{
+    if (req.Url.AbsolutePath.TrimEnd('/') != "/api/claimV2") return (404, Error("not found"));
+    if (req.HttpMethod != "POST") return (405, Error("use POST"));
+    string text;
+    using (var reader = new StreamReader(req.InputStream, Encoding.UTF8)) text = reader.ReadToEnd();
+    Dictionary<string, string> form = ReadForm(req.ContentType ?? "", text);
+    if (!form.TryGetValue("uuid", out string uuid) || uuid.Length == 0) return (400, Error("missing uuid"));
+    if (!form.TryGetValue("reward", out string code) || Slug(code).Length == 0) return (400, Error("missing reward"));
+    code = Slug(code);
+    if (!codes.TryGetValue(code, out JsonArray bundles)) return (404, Error("unknown code", code));
+    if (!claimed.Add(uuid + "\n" + code)) return (409, Error("code already used", code));
+    return (200, new JsonObject { ["code"] = code, ["bundles"] = bundles.DeepClone() });
+}
+
+// application/x-www-form-urlencoded, or multipart/form-data with plain text fields.
+static Dictionary<string, string> ReadForm(string contentType, string text)
+{
+    var form = new Dictionary<string, string>();
+    int b = contentType.IndexOf("boundary=", StringComparison.OrdinalIgnoreCase);
+    if (contentType.StartsWith("multipart/form-data", StringComparison.OrdinalIgnoreCase) && b >= 0)
+    {
+        string boundary = "--" + contentType.Substring(b + 9).Trim('"', ' ');
+        foreach (string part in text.Split(boundary))
+        {
+            int n = part.IndexOf("name=\"", StringComparison.Ordinal), split = part.IndexOf("\r\n\r\n", StringComparison.Ordinal);
+            if (n < 0 || split < 0) continue;
+            string name = part.Substring(n + 6, part.IndexOf('"', n + 6) - n - 6);
+            form[name] = part.Substring(split + 4).TrimEnd('\r', '\n');
+        }
+        return form;
+    }
+    foreach (string field in text.Split('&', StringSplitOptions.RemoveEmptyEntries))
+    {
+        string[] kv = field.Split('=', 2);
+        form[WebUtility.UrlDecode(kv[0])] = kv.Length > 1 ? WebUtility.UrlDecode(kv[1]) : "";
+    }
+    return form;
+}
+
+// The same normalisation as the client's NetState.SlugKey: trimmed, lower case, spaces to dashes.
+static string Slug(string code) => code.Trim().ToLowerInvariant().Replace(' ', '-');
+
+static JsonObject Error(string message, string code = null)
+{
+    var o = new JsonObject { ["error"] = message };
+    if (code != null) o["code"] = code;
+    return o;
+}
