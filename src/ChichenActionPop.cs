@@ -27,17 +27,17 @@ public class ChichenActionPop : ChichenAction
         Controller.mAnimator.SetBool("Pop", true);
         Controller.agent.StopPath();
 
-        // One particle flies to the bar; the eggnergy is given when it arrives.
-        UserStats.SpawnEggnergy(transform.position, GiveEggnergy, Controller.data != null ? Controller.data.rarity : eChichenRarity.common);
-
-        PlaySound();
-
         StopPop();
         if (gameObject.activeInHierarchy)
         {
             popRoutine = Popping();
             StartCoroutine(popRoutine);
         }
+
+        // One particle flies to the bar; the eggnergy is given when it arrives.
+        UserStats.SpawnEggnergy(transform.position, GiveEggnergy, Controller.data != null ? Controller.data.rarity : eChichenRarity.common);
+
+        PlaySound();
     }
 
     // In feed mode the chichen goes back home instead of wandering

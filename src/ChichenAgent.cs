@@ -8,12 +8,39 @@ public class ChichenAgent : MonoBehaviour
 {
     public delegate void AgentEvent(ChichenAgent agent);
 
+    private AgentEvent destinationReached;
+    private AgentEvent destinationError;
+
     /// <summary>
     /// Subscribers belong to the path they were added for: StopPath drops them, so a cut-short path
-    /// never calls back.
+    /// never calls back. A handler added twice (a walk called again while walking) is kept once, so
+    /// one arrival never ends a walk twice.
     /// </summary>
-    public event AgentEvent DestinationReached;
-    public event AgentEvent DestinationError;
+    public event AgentEvent DestinationReached
+    {
+        add
+        {
+            destinationReached -= value;
+            destinationReached += value;
+        }
+        remove
+        {
+            destinationReached -= value;
+        }
+    }
+
+    public event AgentEvent DestinationError
+    {
+        add
+        {
+            destinationError -= value;
+            destinationError += value;
+        }
+        remove
+        {
+            destinationError -= value;
+        }
+    }
 
     /// <summary>
     /// The node the chichen is heading to or last reached; null until its first path, and again
@@ -74,8 +101,8 @@ public class ChichenAgent : MonoBehaviour
         isWalking = false;
         pathFailed = false;
         hasArrivalSpeed = false;
-        DestinationReached = null;
-        DestinationError = null;
+        destinationReached = null;
+        destinationError = null;
     }
 
     private void WalkTo(Transform node)
@@ -106,8 +133,8 @@ public class ChichenAgent : MonoBehaviour
         if (pathFailed)
         {
             pathFailed = false;
-            if (DestinationError != null)
-                DestinationError(this);
+            if (destinationError != null)
+                destinationError(this);
             return;
         }
 
@@ -118,8 +145,8 @@ public class ChichenAgent : MonoBehaviour
         if (currentNode == null)
         {
             isWalking = false;
-            if (DestinationError != null)
-                DestinationError(this);
+            if (destinationError != null)
+                destinationError(this);
             return;
         }
 
@@ -141,7 +168,7 @@ public class ChichenAgent : MonoBehaviour
             hasArrivalSpeed = false;
             speed = arrivalSpeed;
         }
-        if (DestinationReached != null)
-            DestinationReached(this);
+        if (destinationReached != null)
+            destinationReached(this);
     }
 }

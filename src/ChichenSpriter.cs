@@ -15,7 +15,8 @@ public class ChichenSpriter : MonoBehaviour
         {
             if (mRenderer == null)
             {
-                mRenderer = GetComponentInChildren<SpriteRenderer>();
+                // A pooled chichen gets its data while still inactive.
+                mRenderer = GetComponentInChildren<SpriteRenderer>(true);
             }
             return mRenderer;
         }

@@ -55,7 +55,7 @@ public class Hatcher : UIGroup
 		if (TutorialManager.freeHatch)
 			priceLabel.text = LanguageWizard.GetGameText(GameTexts.rowIds.general_free);
 		else
-			priceLabel.text = LanguageWizard.GetGameText(GameTexts.rowIds.general_hatch) + "\n" + GetHatchPrice(egg.GetOpenSpan()) + "<sprite=0>";
+			priceLabel.text = GetHatchPrice(egg.GetOpenSpan()) + "<sprite=0>";
 	}
 
 	/// <summary>
