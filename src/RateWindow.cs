@@ -6,10 +6,10 @@ public class RateWindow : UIGroup
 {
     public override void EnableGroup()
     {
-        // The window hides itself unless the "RATE_US" key already exists, so it shows only once
-        // that key has been set.
+        // The window shows unless the "RATE_US" key exists, that is unless the player chose never
+        // to rate.
         if(!PlayerPrefs.HasKey("RATE_US"))
-            gameObject.SetActive(false);
+            gameObject.SetActive(true);
     }
 
     public void DontRateEver()

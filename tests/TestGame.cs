@@ -1,0 +1,97 @@
+// Test helper: starts the game as the player does (example/'s scenes and commands) from fresh PlayerPrefs
+// and fresh game statics, and drives it with the player's commands.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+public static class TestGame
+{
+	static List<KeyValuePair<FieldInfo, object>> statics;
+	static HashSet<FieldInfo> startedFull = new HashSet<FieldInfo>();
+
+	/// <summary>Fresh PlayerPrefs file, engine and stand-ins reset, the game's statics as at start.</summary>
+	public static void Fresh()
+	{
+		Environment.SetEnvironmentVariable("PLAYERPREFS_FILE", Path.Combine(Path.GetTempPath(), "chichen-test-" + Guid.NewGuid().ToString("N") + ".json"));
+		Restart(false);
+	}
+
+	/// <summary>Like a new launch of the app: the engine and statics are reset, the PlayerPrefs file stays.</summary>
+	static void Restart(bool load)
+	{
+		Host.Reset();
+		RestoreStatics();
+		if (load)
+			Launch();
+	}
+
+	/// <summary>Fresh prefs, then the splash and the garden as the player starts them.</summary>
+	public static void Start()
+	{
+		Fresh();
+		Launch();
+	}
+
+	static void Launch()
+	{
+		Scenes.Register();
+		Host.LoadFirstScene();
+		Host.Run(6f);
+	}
+
+	/// <summary>Quits the app (prefs saved) and launches it again on the same prefs.</summary>
+	public static void Relaunch()
+	{
+		Host.Quit();
+		Restart(true);
+	}
+
+	/// <summary>Runs the player's commands, one a line, with the player's pause after each; returns what they printed.</summary>
+	public static string Do(params string[] lines)
+	{
+		StringWriter output = new StringWriter();
+		foreach (string line in lines)
+		{
+			Commands.Execute(line, output);
+			Host.Run(Program.StepSeconds);
+		}
+		return output.ToString();
+	}
+
+	public static GameObject Find(string name)
+	{
+		return Commands.FindActive(name);
+	}
+
+	static void RestoreStatics()
+	{
+		Assembly game = typeof(Garden).Assembly;
+		if (statics == null)
+		{
+			statics = new List<KeyValuePair<FieldInfo, object>>();
+			foreach (Type type in game.GetTypes().Where(t => !t.ContainsGenericParameters))
+				foreach (FieldInfo field in type.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+					if (!field.IsLiteral && !field.IsInitOnly)
+					{
+						object value = field.GetValue(null);
+						statics.Add(new KeyValuePair<FieldInfo, object>(field, value));
+						if (value is ICollection collection && collection.Count > 0)
+							startedFull.Add(field);
+					}
+		}
+		foreach (var saved in statics)
+		{
+			saved.Key.SetValue(null, saved.Value);
+			// Collections that started empty are emptied again (the game fills them as it runs).
+			if (saved.Value is ICollection collection && collection.Count > 0 && !startedFull.Contains(saved.Key))
+				saved.Value.GetType().GetMethod("Clear", Type.EmptyTypes)?.Invoke(saved.Value, null);
+		}
+	}
+}
