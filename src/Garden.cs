@@ -512,11 +512,11 @@ public class Garden : MonoBehaviour
                 Descriptions[1] = PalsWindow.GetPalRawDescription(i, world, 1);
                 Descriptions[2] = PalsWindow.GetPalRawDescription(i, world, 2);
 
-                // Move the corresponding pal custon name to the lower position
-                PalsWindow.SetCustomName(i - 1, world, PalsWindow.GetPalChichenName(i, world));
-
                 // Save the given Chichen, this will override the data on the chichen just deleted (our actual Chichen by now)
                 SaveChichenData(i - 1, GetSpawnedChichen(i).data.UniqueId, PalsWindow.GetPalChichenNameRaw(i, world), PalsWindow.GetPalWeigthRaw(i, world), Descriptions, world);
+
+                // Move the corresponding pal custon name to the lower position
+                PalsWindow.SetCustomName(i - 1, world, PalsWindow.GetPalChichenName(i, world));
 
                 // Delete the custom name of the position we just moved
                 PalsWindow.DeleteCustomName(i, world);
@@ -563,7 +563,7 @@ public class Garden : MonoBehaviour
 
     public void SaveChichenToOtherWorld(ChichenRawData data, eWorlds worldType, int nameID, float Scale, int[] Descriptions)
     {
-        SaveChichenData(PlayerPrefs.GetInt("POPULATION_" + worldType), data.UniqueId, nameID, scaleToChange, Descriptions, worldType);
+        SaveChichenData(PlayerPrefs.GetInt("POPULATION_" + worldType), data.UniqueId, nameID, Scale, Descriptions, worldType);
         PlayerPrefs.SetInt("POPULATION_" + worldType, PlayerPrefs.GetInt("POPULATION_" + worldType) + 1);
     }
 

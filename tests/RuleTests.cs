@@ -119,34 +119,25 @@ public class UserStatsRuleTests
 
 public class EggsManagerRuleTests
 {
-	/// <summary>Stands in for the rate window to count the game's calls to show it.</summary>
-	class ShowCounter : UIGroup
-	{
-		public int shown;
-		public override void EnableGroup() { shown++; }
-	}
-
 	[Fact]
 	public void EggsFillTheFirstFreeUnlockedSlotAndCountTravels()
 	{
 		RuleGame.Returning(("UNLOCKED_ EGGFRIEND_2", 1), ("CAT_TRAVEL_COUNT", 11));
 		EggsManager m = EggsManager.instance;
-		ShowCounter rate = new GameObject("RateCounter").AddComponent<ShowCounter>();
-		CanvasManager.instance.RateUsWindow = rate;
 		DateTime open = UnbiasedTime.Instance.Now().AddMinutes(5);
 		Assert.Equal(1, m.GetNextLockedSlotID());
 
 		m.AddEgg(eWorlds.Forest, open);
 		Assert.True(m.eggs[0].filled);
 		Assert.Equal(12, m.TravelCount);
-		Assert.Equal(0, rate.shown);
+		Assert.Null(TestGame.Find("RateWindow"));
 
-		// Locked slot 1 is skipped; the 13th egg asks for the rate window.
+		// Locked slot 1 is skipped; the 13th egg shows the rate window.
 		m.AddEgg(eWorlds.Forest, open);
 		Assert.False(m.eggs[1].filled);
 		Assert.True(m.eggs[2].filled);
 		Assert.Equal(13, m.TravelCount);
-		Assert.Equal(1, rate.shown);
+		Assert.NotNull(TestGame.Find("RateWindow"));
 		Assert.True(m.areSlotsFilled);
 
 		// All unlocked slots full: nothing is filled and the count stays.
@@ -193,15 +184,17 @@ public class DateEventsRuleTests
 		DateEvents.UpdateDatePair("A", a);
 		DateEvents.UpdateDatePair("B", a);
 		DateEvents.UpdateDatePair("B", b);
-		DateEvents.UpdateDatePair("A", DateTime.MinValue);
+		DateEvents.UpdateDatePair("X", a);
+		DateEvents.UpdateDatePair("X", DateTime.MinValue);
 
 		// Updating first thing in a new session keeps what was saved before.
 		NewSession();
 		DateEvents.UpdateDatePair("C", c);
 
 		NewSession();
-		Assert.Equal(DateTime.MinValue, DateEvents.GetDate("A"));
+		Assert.Equal(a, DateEvents.GetDate("A"));
 		Assert.Equal(b, DateEvents.GetDate("B"));
+		Assert.Equal(DateTime.MinValue, DateEvents.GetDate("X"));
 		Assert.Equal(c, DateEvents.GetDate("C"));
 		Assert.Equal(DateTime.MinValue, DateEvents.GetDate("never saved"));
 	}
