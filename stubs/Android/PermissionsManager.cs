@@ -133,5 +133,7 @@ public class PermissionsManager
         granted.Clear();
         deniedBefore.Clear();
         requests.Clear();
+        // A new launch is a new process: listeners of the last run are gone.
+        ActionPermissionsRequestCompleted = null;
     }
 }

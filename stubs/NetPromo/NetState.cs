@@ -79,5 +79,11 @@ namespace RensaVia.NetPromo
         {
             Debug.LogWarning("NetState: promo call failed: " + error);
         }
+
+        /// <summary>Host side (Host.Reset): a new launch is a new process, so the last run's listeners are gone.</summary>
+        internal static void HostReset()
+        {
+            SuccesfullPromoEvent = null;
+        }
     }
 }

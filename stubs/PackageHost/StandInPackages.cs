@@ -1,7 +1,8 @@
 // Host side of the package stand-ins (not part of any package): StandInPackages.Reset() forgets what the
-// stand-ins for Ads, IAP, Analytics, the Android plugin, Ultimate Mobile and ProCamera2D have recorded or
-// hold open (ads initialisation and shown list, purchase approval and log, analytics events, open dialogs,
-// permission grants and pending requests, toasts, scheduled and shown notifications, shares, shake total).
+// stand-ins for Ads, IAP, Analytics, the Android plugin, Ultimate Mobile, NetPromo and ProCamera2D have
+// recorded or hold open (ads initialisation and shown list, purchase approval and log, analytics events, open
+// dialogs, permission grants, pending requests and listeners, promo listeners, toasts, scheduled and shown
+// notifications, shares, shake total).
 // UnityEngine.Host.Reset() calls it.
 using SA.Common.Pattern;
 
@@ -17,6 +18,7 @@ public static class StandInPackages
         AndroidToast.HostReset();
         Singleton<AndroidNotificationManager>.Instance.HostReset();
         UM_ShareUtility.HostReset();
+        RensaVia.NetPromo.NetState.HostReset();
         Com.LuisPedroFonseca.ProCamera2D.ProCamera2DShake.TotalShakes = 0;
     }
 }

@@ -6,87 +6,127 @@
 //   404 {"error":"unknown code","code":"..."}   409 {"error":"code already used","code":"..."}
 //   400 missing field, 404 other path, 405 other method: {"error":"..."}
 // Claims (uuid + code) are remembered while the server runs.
+// In-process (the tests): PromoServer.Start(port, codesPath) serves on a thread of its own until Stop().
 using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Net;
 using System.Text;
 using System.Text.Json.Nodes;
+using System.Threading;
 
 int port = args.Length > 0 ? int.Parse(args[0]) : 8765;
 string codesPath = args.Length > 1 ? args[1] : Path.Combine(AppContext.BaseDirectory, "codes.json");
-var codes = new Dictionary<string, JsonArray>();
-foreach (var pair in JsonNode.Parse(File.ReadAllText(codesPath)).AsObject())
-    codes[Slug(pair.Key)] = pair.Value.AsArray();
-var claimed = new HashSet<string>();
+PromoServer server = PromoServer.Start(port, codesPath);
+Console.WriteLine("PromoServer: http://127.0.0.1:" + port + "/api/claimV2/ with " + server.CodeCount + " codes from " + codesPath);
+server.Wait();
 
-var listener = new HttpListener();
-listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
-listener.Start();
-Console.WriteLine("PromoServer: http://127.0.0.1:" + port + "/api/claimV2/ with " + codes.Count + " codes from " + codesPath);
-
-while (true)
+/// <summary>
+/// The server: Start listens on 127.0.0.1:port and answers on a thread of its own until Stop. Main runs one
+/// until the process ends; the tests start and stop one in-process.
+/// </summary>
+public sealed class PromoServer
 {
-    HttpListenerContext ctx = listener.GetContext();
-    int status;
-    JsonObject body;
-    try { (status, body) = Handle(ctx.Request); }
-    catch (Exception e) { (status, body) = (500, Error(e.Message)); }
-    Console.WriteLine(ctx.Request.HttpMethod + " " + ctx.Request.Url.AbsolutePath + " -> " + status + " " + body.ToJsonString());
-    byte[] bytes = Encoding.UTF8.GetBytes(body.ToJsonString());
-    ctx.Response.StatusCode = status;
-    ctx.Response.ContentType = "application/json; charset=utf-8";
-    ctx.Response.ContentLength64 = bytes.Length;
-    ctx.Response.OutputStream.Write(bytes, 0, bytes.Length);
-    ctx.Response.Close();
-}
+    readonly Dictionary<string, JsonArray> codes = new Dictionary<string, JsonArray>();
+    readonly HashSet<string> claimed = new HashSet<string>();
+    readonly HttpListener listener = new HttpListener();
+    Thread thread;
 
-(int, JsonObject) Handle(HttpListenerRequest req)
-{
-    if (req.Url.AbsolutePath.TrimEnd('/') != "/api/claimV2") return (404, Error("not found"));
-    if (req.HttpMethod != "POST") return (405, Error("use POST"));
-    string text;
-    using (var reader = new StreamReader(req.InputStream, Encoding.UTF8)) text = reader.ReadToEnd();
-    Dictionary<string, string> form = ReadForm(req.ContentType ?? "", text);
-    if (!form.TryGetValue("uuid", out string uuid) || uuid.Length == 0) return (400, Error("missing uuid"));
-    if (!form.TryGetValue("reward", out string code) || Slug(code).Length == 0) return (400, Error("missing reward"));
-    code = Slug(code);
-    if (!codes.TryGetValue(code, out JsonArray bundles)) return (404, Error("unknown code", code));
-    if (!claimed.Add(uuid + "\n" + code)) return (409, Error("code already used", code));
-    return (200, new JsonObject { ["code"] = code, ["bundles"] = bundles.DeepClone() });
-}
+    public int CodeCount { get { return codes.Count; } }
 
-// application/x-www-form-urlencoded, or multipart/form-data with plain text fields.
-static Dictionary<string, string> ReadForm(string contentType, string text)
-{
-    var form = new Dictionary<string, string>();
-    int b = contentType.IndexOf("boundary=", StringComparison.OrdinalIgnoreCase);
-    if (contentType.StartsWith("multipart/form-data", StringComparison.OrdinalIgnoreCase) && b >= 0)
+    public static PromoServer Start(int port, string codesPath)
     {
-        string boundary = "--" + contentType.Substring(b + 9).Trim('"', ' ');
-        foreach (string part in text.Split(boundary))
+        var server = new PromoServer();
+        foreach (var pair in JsonNode.Parse(File.ReadAllText(codesPath)).AsObject())
+            server.codes[Slug(pair.Key)] = pair.Value.AsArray();
+        server.listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
+        server.listener.Start();
+        server.thread = new Thread(server.Serve) { IsBackground = true, Name = "PromoServer" };
+        server.thread.Start();
+        return server;
+    }
+
+    /// <summary>Stops listening and waits until the serving thread has ended.</summary>
+    public void Stop()
+    {
+        listener.Close();
+        thread.Join();
+    }
+
+    /// <summary>Waits while the server runs.</summary>
+    public void Wait()
+    {
+        thread.Join();
+    }
+
+    void Serve()
+    {
+        while (true)
         {
-            int n = part.IndexOf("name=\"", StringComparison.Ordinal), split = part.IndexOf("\r\n\r\n", StringComparison.Ordinal);
-            if (n < 0 || split < 0) continue;
-            string name = part.Substring(n + 6, part.IndexOf('"', n + 6) - n - 6);
-            form[name] = part.Substring(split + 4).TrimEnd('\r', '\n');
+            HttpListenerContext ctx;
+            try { ctx = listener.GetContext(); }
+            catch (Exception) when (!listener.IsListening) { return; }
+            int status;
+            JsonObject body;
+            try { (status, body) = Handle(ctx.Request); }
+            catch (Exception e) { (status, body) = (500, Error(e.Message)); }
+            Console.WriteLine(ctx.Request.HttpMethod + " " + ctx.Request.Url.AbsolutePath + " -> " + status + " " + body.ToJsonString());
+            byte[] bytes = Encoding.UTF8.GetBytes(body.ToJsonString());
+            ctx.Response.StatusCode = status;
+            ctx.Response.ContentType = "application/json; charset=utf-8";
+            ctx.Response.ContentLength64 = bytes.Length;
+            ctx.Response.OutputStream.Write(bytes, 0, bytes.Length);
+            ctx.Response.Close();
+        }
+    }
+
+    (int, JsonObject) Handle(HttpListenerRequest req)
+    {
+        if (req.Url.AbsolutePath.TrimEnd('/') != "/api/claimV2") return (404, Error("not found"));
+        if (req.HttpMethod != "POST") return (405, Error("use POST"));
+        string text;
+        using (var reader = new StreamReader(req.InputStream, Encoding.UTF8)) text = reader.ReadToEnd();
+        Dictionary<string, string> form = ReadForm(req.ContentType ?? "", text);
+        if (!form.TryGetValue("uuid", out string uuid) || uuid.Length == 0) return (400, Error("missing uuid"));
+        if (!form.TryGetValue("reward", out string code) || Slug(code).Length == 0) return (400, Error("missing reward"));
+        code = Slug(code);
+        if (!codes.TryGetValue(code, out JsonArray bundles)) return (404, Error("unknown code", code));
+        if (!claimed.Add(uuid + "\n" + code)) return (409, Error("code already used", code));
+        return (200, new JsonObject { ["code"] = code, ["bundles"] = bundles.DeepClone() });
+    }
+
+    // application/x-www-form-urlencoded, or multipart/form-data with plain text fields.
+    static Dictionary<string, string> ReadForm(string contentType, string text)
+    {
+        var form = new Dictionary<string, string>();
+        int b = contentType.IndexOf("boundary=", StringComparison.OrdinalIgnoreCase);
+        if (contentType.StartsWith("multipart/form-data", StringComparison.OrdinalIgnoreCase) && b >= 0)
+        {
+            string boundary = "--" + contentType.Substring(b + 9).Trim('"', ' ');
+            foreach (string part in text.Split(boundary))
+            {
+                int n = part.IndexOf("name=\"", StringComparison.Ordinal), split = part.IndexOf("\r\n\r\n", StringComparison.Ordinal);
+                if (n < 0 || split < 0) continue;
+                string name = part.Substring(n + 6, part.IndexOf('"', n + 6) - n - 6);
+                form[name] = part.Substring(split + 4).TrimEnd('\r', '\n');
+            }
+            return form;
+        }
+        foreach (string field in text.Split('&', StringSplitOptions.RemoveEmptyEntries))
+        {
+            string[] kv = field.Split('=', 2);
+            form[WebUtility.UrlDecode(kv[0])] = kv.Length > 1 ? WebUtility.UrlDecode(kv[1]) : "";
         }
         return form;
     }
-    foreach (string field in text.Split('&', StringSplitOptions.RemoveEmptyEntries))
+
+    // The same normalisation as the client's NetState.SlugKey: trimmed, lower case, spaces to dashes.
+    static string Slug(string code) => code.Trim().ToLowerInvariant().Replace(' ', '-');
+
+    static JsonObject Error(string message, string code = null)
     {
-        string[] kv = field.Split('=', 2);
-        form[WebUtility.UrlDecode(kv[0])] = kv.Length > 1 ? WebUtility.UrlDecode(kv[1]) : "";
+        var o = new JsonObject { ["error"] = message };
+        if (code != null) o["code"] = code;
+        return o;
     }
-    return form;
-}
-
-// The same normalisation as the client's NetState.SlugKey: trimmed, lower case, spaces to dashes.
-static string Slug(string code) => code.Trim().ToLowerInvariant().Replace(' ', '-');
-
-static JsonObject Error(string message, string code = null)
-{
-    var o = new JsonObject { ["error"] = message };
-    if (code != null) o["code"] = code;
-    return o;
 }
