@@ -125,19 +125,22 @@ public static class Prefabs
 		ChichenAgent agent = go.AddComponent<ChichenAgent>();
 		ChichenStats stats = go.AddComponent<ChichenStats>();
 		ChichenSpriter spriter = go.AddComponent<ChichenSpriter>();
-		SetField(spriter, "mRenderer", renderer);
-		SetField(controller, "spriter", spriter);
+		Kit.Set(spriter, "mRenderer", renderer);
+		Kit.Set(controller, "spriter", spriter);
 		controller.agent = agent;
 		controller.stats = stats;
 		controller.DropValue = 0;
 
 		DynamicSorting sorting = go.AddComponent<DynamicSorting>();
 		sorting.hasLinkedRenderers = false;
-		SetField(sorting, "linkedRenderers", new SpriteRenderer[0]);
+		Kit.Set(sorting, "linkedRenderers", new SpriteRenderer[0]);
 
 		go.AddComponent<ChichenActionWalk>();
 		go.AddComponent<ChichenActionIdle>();
-		go.AddComponent<ChichenActionEat>();
+		ChichenActionIdle eat = go.AddComponent<ChichenActionIdle>();
+		eat.action = eChichenAction.Eat;
+		eat.minTime = 2f;
+		eat.maxTime = 4f;
 		go.AddComponent<ChichenActionPop>();
 		go.AddComponent<ForcedChichenAction_WalkHome>();
 		go.AddComponent<ChichenPoolReturner>();
@@ -167,8 +170,8 @@ public static class Prefabs
 			SpriteRenderer propRenderer = prop.AddComponent<SpriteRenderer>();
 			propRenderer.sprite = Art("Settings/" + w + "_prop_" + i);
 			prop.AddComponent<DynamicSorting>();
-			SetField(prop.GetComponent<DynamicSorting>(), "linkedRenderers", new SpriteRenderer[0]);
-			SetField(prop.AddComponent<RandomFlipper>(), "mRenderer", propRenderer);
+			Kit.Set(prop.GetComponent<DynamicSorting>(), "linkedRenderers", new SpriteRenderer[0]);
+			Kit.Set(prop.AddComponent<RandomFlipper>(), "mRenderer", propRenderer);
 		}
 
 		Vector2[] spawners = { new Vector2(-1f, 0.75f), new Vector2(1f, -3.3f) };
@@ -186,8 +189,8 @@ public static class Prefabs
 		GameObject go = Root("Sprout");
 		SpriteRenderer renderer = go.AddComponent<SpriteRenderer>();
 		renderer.sprite = Art("Settings/sprout");
-		SetField(go.AddComponent<DynamicSorting>(), "linkedRenderers", new SpriteRenderer[0]);
-		SetField(go.AddComponent<RandomFlipper>(), "mRenderer", renderer);
+		Kit.Set(go.AddComponent<DynamicSorting>(), "linkedRenderers", new SpriteRenderer[0]);
+		Kit.Set(go.AddComponent<RandomFlipper>(), "mRenderer", renderer);
 		return go;
 	}
 
@@ -300,11 +303,11 @@ public static class Prefabs
 		gameDoor.animatorController = animator;
 		gameDoor.type = type;
 		gameDoor.worldType = eWorlds.Forest;
-		SetField(gameDoor, "DoorRenderer", door);
-		SetField(gameDoor, "BackRenderer", Child(name + "Back", go).AddComponent<SpriteRenderer>());
+		Kit.Set(gameDoor, "DoorRenderer", door);
+		Kit.Set(gameDoor, "BackRenderer", Child(name + "Back", go).AddComponent<SpriteRenderer>());
 		SpriteRenderer skull = Child(name + "Skull", go, 0f, 0.7f).AddComponent<SpriteRenderer>();
 		skull.sprite = Art("DoorSkins/floor1");
-		SetField(gameDoor, "SkullRenderer", skull);
+		Kit.Set(gameDoor, "SkullRenderer", skull);
 
 		GameObject opener = Child(name + "Opener", go);
 		opener.layer = InteractableLayer;
@@ -327,13 +330,13 @@ public static class Prefabs
 		go.layer = InteractableLayer;
 		go.AddComponent<SpriteRenderer>().sprite = Art("Props/pot");
 		go.AddComponent<CircleCollider2D>().radius = 0.4f;
-		SetField(go.AddComponent<DynamicSorting>(), "linkedRenderers", new SpriteRenderer[0]);
+		Kit.Set(go.AddComponent<DynamicSorting>(), "linkedRenderers", new SpriteRenderer[0]);
 
 		Tapper tapper = go.AddComponent<Tapper>();
 		tapper.EditorTap = new UnityEvent();
 
 		ScaleTweener tween = go.AddComponent<ScaleTweener>();
-		SetField(tween, "tweener", Curve(0.15f, 0.25f));
+		Kit.Set(tween, "tweener", Kit.Curve(0.15f, 0.25f));
 		tween.OriginalScale = Vector3.one;
 
 		GameParticlePlayer particle = go.AddComponent<GameParticlePlayer>();
@@ -364,7 +367,7 @@ public static class Prefabs
 		go.layer = InteractableLayer;
 		go.AddComponent<SpriteRenderer>().sprite = Art("Drops/coin");
 		go.AddComponent<CircleCollider2D>().radius = 0.3f;
-		SetField(go.AddComponent<DynamicSorting>(), "linkedRenderers", new SpriteRenderer[0]);
+		Kit.Set(go.AddComponent<DynamicSorting>(), "linkedRenderers", new SpriteRenderer[0]);
 		PoolObject poolObject = go.AddComponent<PoolObject>();
 		Gold gold = go.AddComponent<Gold>();
 		gold.isGold = true;
@@ -461,29 +464,6 @@ public static class Prefabs
 	static Sprite Art(string name)
 	{
 		return new Sprite { name = name };
-	}
-
-	/// <summary>A bounce: up by peak and back over duration seconds.</summary>
-	static CurveTweener Curve(float peak, float duration)
-	{
-		CurveTweener tweener = new CurveTweener();
-		SetField(tweener, "mCurve", new AnimationCurve(new Keyframe(0f, 0f), new Keyframe(duration / 2f, peak), new Keyframe(duration, 0f)));
-		return tweener;
-	}
-
-	/// <summary>Fills a serialized field by name (private [SerializeField] ones too), as the inspector does.</summary>
-	static void SetField(object target, string field, object value)
-	{
-		for (Type t = target.GetType(); t != null; t = t.BaseType)
-		{
-			FieldInfo f = t.GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly);
-			if (f != null)
-			{
-				f.SetValue(target, value);
-				return;
-			}
-		}
-		throw new MissingFieldException(target.GetType().Name, field);
 	}
 
 	/// <summary>

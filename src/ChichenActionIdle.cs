@@ -1,34 +1,38 @@
 using System.Collections;
 using UnityEngine;
 
+/// <summary>
+/// Stands the chichen still playing its action's animation (Idle, or Eat on the component set to
+/// Eat) for a while, then selects a new action.
+/// </summary>
 public class ChichenActionIdle : ChichenAction
 {
-    // Seconds the chichen idles before it picks another action.
+    // Seconds the chichen stands before it picks another action.
     public float minTime = 1.5f;
     public float maxTime = 3.5f;
 
-    private IEnumerator idleRoutine;
+    private IEnumerator standRoutine;
 
     private void Awake()
     {
-        Controller.actionCalls[(int)eChichenAction.Idle] += Call;
+        if (action == eChichenAction.None)
+            action = eChichenAction.Idle;
+        Controller.actionCalls[(int)action] += Call;
     }
 
-    // The chichen stands still for a while and then
-    // selects a new action
     public override void Call()
     {
-        Controller.currentAction = eChichenAction.Idle;
-        Controller.CallReset(eChichenAction.Idle);
-        Controller.mAnimator.SetTrigger("Idle");
-        // Idling does not move: a walk left running by an earlier action stops here.
+        Controller.currentAction = action;
+        Controller.CallReset(action);
+        Controller.mAnimator.SetTrigger(action.ToString());
+        // Standing does not move: a walk left running by an earlier action stops here.
         Controller.agent.StopPath();
 
-        StopIdling();
+        StopStanding();
         if (gameObject.activeInHierarchy)
         {
-            idleRoutine = Idling(Random.Range(minTime, maxTime));
-            StartCoroutine(idleRoutine);
+            standRoutine = Standing(Random.Range(minTime, maxTime));
+            StartCoroutine(standRoutine);
         }
     }
 
@@ -39,27 +43,27 @@ public class ChichenActionIdle : ChichenAction
 
     public override void Interrupt(eChichenAction NewAction)
     {
-        StopIdling();
+        StopStanding();
     }
 
-    private void StopIdling()
+    private void StopStanding()
     {
-        if (idleRoutine != null)
+        if (standRoutine != null)
         {
-            StopCoroutine(idleRoutine);
-            idleRoutine = null;
+            StopCoroutine(standRoutine);
+            standRoutine = null;
         }
     }
 
     /// <summary>
-    /// Only finishes if still idling; an idle replaced without an interrupt must not pick a new
+    /// Only finishes if still on this action; one replaced without an interrupt must not pick a new
     /// random action.
     /// </summary>
-    private IEnumerator Idling(float time)
+    private IEnumerator Standing(float time)
     {
         yield return new WaitForSeconds(time);
-        idleRoutine = null;
-        if (Controller.currentAction == eChichenAction.Idle)
+        standRoutine = null;
+        if (Controller.currentAction == action)
         {
             Finish();
         }
