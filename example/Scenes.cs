@@ -1069,6 +1069,8 @@ class GardenBuilder
 
 		// A room from RoomManager, set up over the garden.
 		Button("DebugRoomButton", debugTools, "Load room", LoadRoom);
+		// Nothing in the scripts lowers a chichen's hp: in Unity its death animation's event calls ChichenKilled.
+		Button("DebugKillRoomButton", debugTools, "Kill room chichens", () => { foreach (ChichenController c in new System.Collections.Generic.List<ChichenController>(Room.spawnedChichens.Values)) c.ChichenKilled(); });
 
 		Button("DebugCloseButton", debugTools, "X", Hide(debugTools));
 		Back(debugTools, Hide(debugTools));
