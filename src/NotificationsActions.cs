@@ -39,9 +39,8 @@ public class NotificationsActions : MonoBehaviour
 		string title = "Chichens";
 		string content = LanguageWizard.GetGameText(Google2u.GameTexts.rowIds.notif_general);
 
-        NotificationsState.ActivateMainNotification(title, content);
-
 		EggsManager.instance.ScheduleEggs();
+        NotificationsState.ActivateMainNotification(title, content);
 		NotificationsState.ScheduleOneWeekNotification();
 		NotificationsState.ScheduleTwoWeekNotification();
 

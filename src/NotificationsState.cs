@@ -226,18 +226,20 @@ public static class NotificationsState
 	/// </summary>
 	public static void ScheduleOneWeekNotification()
 	{
+		if (!notificationsEnabled) return;
 		CancelNotificationsById(7);
 		AndroidNotificationBuilder androidNotificationBuilder = new AndroidNotificationBuilder(7, "Chichens", LanguageWizard.GetGameText(Google2u.GameTexts.rowIds.notif_7_days), (int)(UnbiasedTime.Instance.Now().AddDays(7.0) - UnbiasedTime.Instance.Now()).TotalSeconds);
 		Singleton<AndroidNotificationManager>.Instance.ScheduleLocalNotification(androidNotificationBuilder);
-		// Reads activeNotification.date, so an active notification must exist before this runs.
-		activeNotification = new GameNotification(0, activeNotification.date);
+		// Keeps the active reminder's date, if there is one.
+		if (activeNotification != null) activeNotification = new GameNotification(0, activeNotification.date);
 	}
 
 	public static void ScheduleTwoWeekNotification()
 	{
+		if (!notificationsEnabled) return;
 		CancelNotificationsById(15);
 		AndroidNotificationBuilder androidNotificationBuilder = new AndroidNotificationBuilder(15, "Chichens", LanguageWizard.GetGameText(Google2u.GameTexts.rowIds.notif_15_days), (int)(UnbiasedTime.Instance.Now().AddDays(15.0) - UnbiasedTime.Instance.Now()).TotalSeconds);
 		Singleton<AndroidNotificationManager>.Instance.ScheduleLocalNotification(androidNotificationBuilder);
-		activeNotification = new GameNotification(0, activeNotification.date);
+		if (activeNotification != null) activeNotification = new GameNotification(0, activeNotification.date);
 	}
 }

@@ -232,6 +232,8 @@ public class JobTestsB
 		Assert.Equal(0.3f, SoundManager.instance.MusicSource.volume, 3);
 		Assert.Equal("OFF", Label("NotificationsLabel"));
 		Assert.False(NotificationsState.notificationsEnabled);
+		TestGame.Do("focus off", "focus on");
+		Assert.Empty(SA.Common.Pattern.Singleton<AndroidNotificationManager>.Instance.Scheduled);
 
 		// All kept for the next launch.
 		TestGame.Relaunch();

@@ -33,6 +33,11 @@ public class JobTestsC
 	[Fact]
 	public void Job17_Notifications()
 	{
+		// No egg: the 7-day and 15-day reminders alone.
+		RuleGame.Returning();
+		TestGame.Do("focus off");
+		Assert.Equal(new[] { 7, 15 }, Scheduled.Select(n => n.id));
+
 		ReturningWithEgg(30);
 		DateTime open = EggsManager.instance.eggs[0].GetOpenDate();
 		TestGame.Do("click MenuButton", "click SettingsButton", "click DebugButton", "focus off");
@@ -49,6 +54,10 @@ public class JobTestsC
 
 		TestGame.Do("focus on");
 		Assert.Equal(new[] { 7, 15 }, Scheduled.Select(n => n.id));
+
+		// Quitting sends the egg's reminder again and keeps it.
+		TestGame.Do("quit");
+		Assert.Equal(new[] { 0, 7, 15 }, Scheduled.Select(n => n.id));
 	}
 
 	[Fact]
