@@ -474,9 +474,8 @@ public class Garden : MonoBehaviour
             {
                 if (i == index)
                 {
-                    // Resets feeding & weigth
+                    // Resets feeding
                     Feeder.instance.ClearChichenFeedProgress(i, world);
-                    PlayerPrefs.SetFloat("GARDEN_CHICHEN_SCALE_NAME_" + WorldManager.currentWorld + "_" + index, GetRandomChichenWeight());
 
                     // Changes Colors
                     item.Value.InjectSpriterData(data, i);
@@ -502,9 +501,9 @@ public class Garden : MonoBehaviour
             return;
 
         // Shift The data
-        if (Index != this.population - 1)
+        if (Index != population - 1)
         {
-            for (int i = Index + 1; i < spawnedChichensList.Count; i++)
+            for (int i = Index + 1; i < population; i++)
             {
                 int[] Descriptions = new int[3];
 
@@ -513,7 +512,7 @@ public class Garden : MonoBehaviour
                 Descriptions[2] = PalsWindow.GetPalRawDescription(i, world, 2);
 
                 // Save the given Chichen, this will override the data on the chichen just deleted (our actual Chichen by now)
-                SaveChichenData(i - 1, GetSpawnedChichen(i).data.UniqueId, PalsWindow.GetPalChichenNameRaw(i, world), PalsWindow.GetPalWeigthRaw(i, world), Descriptions, world);
+                SaveChichenData(i - 1, PartySelector.GetPalChichenType(i, world), PalsWindow.GetPalChichenNameRaw(i, world), PalsWindow.GetPalWeigthRaw(i, world), Descriptions, world);
 
                 // Move the corresponding pal custon name to the lower position
                 PalsWindow.SetCustomName(i - 1, world, PalsWindow.GetPalChichenName(i, world));
@@ -521,7 +520,7 @@ public class Garden : MonoBehaviour
                 // Delete the custom name of the position we just moved
                 PalsWindow.DeleteCustomName(i, world);
 
-                if (i == spawnedChichensList.Count - 1)
+                if (i == population - 1)
                 {
                     // Delete saved data at this position
                     DeleteDataAtIndex(i, world);

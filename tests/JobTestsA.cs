@@ -214,7 +214,7 @@ public class JobTestsA
 
 		// Swap pal 3 (rare): the newcomer takes its place, its price is paid.
 		HatchAnEgg();
-		string name = Label("BFDName");
+		string name = Label("BFDName"), weight = Label("BFDWeight");
 		TestGame.Do("click BFDExitArrow");
 		int price = int.Parse(Label("ChangerPalPrice3").Split('<')[0]);
 		TestGame.Do("click ChangerPal3", "click ChangerConfirmYes", "wait 3");
@@ -223,6 +223,7 @@ public class JobTestsA
 		Assert.Equal(10, WorldManager.GetWorldPopulation(Forest));
 		Assert.Equal(Garden.dataToSwitch.UniqueId, PartySelector.GetPalChichenType(3, Forest));
 		Assert.Equal(name, PalsWindow.GetPalChichenName(3, Forest));
+		Assert.Equal(weight, PalsWindow.GetPalWeigth(3, Forest));
 		Assert.Same(Garden.dataToSwitch, Garden.instance.GetSpawnedChichen(3).data);
 	}
 

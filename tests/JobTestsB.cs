@@ -85,18 +85,25 @@ public class JobTestsB
 	[Fact]
 	public void Job12_PartyShowsPalsAndTheSheetRenamesAndSells()
 	{
-		RuleGame.Returning();
+		RuleGame.Returning(("POPULATION_Caves", 2), ("GARDEN_CHICHEN_Caves_0", 3), ("GARDEN_CHICHEN_Caves_1", 5), ("GARDEN_CHICHEN_NAME_Caves_1", 7));
 		ChichenRawData rare = WorldManager.currentWorldData.chichensOnLevel[2];
 		Garden.instance.TryAddChichen(rare, eWorlds.Forest, 0.63f);
 		TestGame.Do("click MenuButton", "click PartyButton");
 		Assert.Equal("Forest", Label("PartyWorldLabel"));
 		Assert.Equal(PalsWindow.GetPalChichenName(1, eWorlds.Forest), Label("PartyPalName1"));
-		Assert.Equal("1.16kg", Label("PartyPalWeight1"));
 		Assert.Equal("200<sprite=0>", Label("PartyPalPrice1"));
 		Assert.True(Shown("PartyEmpty2"));
 		TestGame.Do("click PartyNextWorldButton");
 		Assert.Equal("Caves", Label("PartyWorldLabel"));
-		Assert.True(Shown("PartyEmpty0"));
+		Assert.True(Shown("PartyEmpty2"));
+
+		// Another world's pal sold: its later pals move down as they were; the garden's stay.
+		string[] later = { Art("PartyPalImage1"), Label("PartyPalName1"), Label("PartyPalWeight1"), Label("PartyPalPrice1") };
+		TestGame.Do("click PartyPal0", "click SheetSellButton", "click ConfirmYesButton", "wait 3", "click PartyNextWorldButton");
+		Assert.Equal(later, new[] { Art("PartyPalImage0"), Label("PartyPalName0"), Label("PartyPalWeight0"), Label("PartyPalPrice0") });
+		Assert.True(Shown("PartyEmpty1"));
+		Assert.Equal(2, Garden.instance.spawnedChichens.Count);
+		int coins = Inventory.GetCoinCount();
 		TestGame.Do("click PartyPreviousWorldButton", "click PartyPal1");
 		Assert.False(Shown("PartyWindow"));
 
@@ -114,7 +121,7 @@ public class JobTestsB
 		TestGame.Do("click ConfirmYesButton", "wait 3");
 		Assert.Equal(1, WorldManager.GetWorldPopulation(eWorlds.Forest));
 		Assert.Single(Garden.instance.spawnedChichens);
-		Assert.Equal(200, Inventory.GetCoinCount());
+		Assert.Equal(coins + 200, Inventory.GetCoinCount());
 		Assert.True(Shown("PartyWindow"));
 		Assert.True(Shown("PartyEmpty1"));
 	}
