@@ -1038,7 +1038,6 @@ class GardenBuilder
 
 		// Runs its loot draws when the tools open (Start).
 		LootTableTesting loot = Obj("LootTableTester", debugTools).AddComponent<LootTableTesting>();
-		loot.table = new LootTable();
 		loot.tests = new LootTableTestingNode[]
 		{
 			LootTest(new[] { 1, 2, 3 }, new[] { 6, 1, 5 }),

@@ -17,11 +17,11 @@ public class Gold : Dropeable
     private void OnEnable()
     {
         Garden.GardenClosed += Despawn;
-        // Clamps a coin spawned past x -2.4 back to -2.4.
+        // Clamps a coin spawned past x -2.4 or 2.4 back to that edge.
         if(transform.position.x < -2.4f)
         {
             transform.position = new Vector3(-2.4f, transform.position.y, transform.position.z);
-        }else if (transform.position.y > 2.4f)
+        }else if (transform.position.x > 2.4f)
         {
             transform.position = new Vector3(2.4f, transform.position.y, transform.position.z);
         }

@@ -31,7 +31,7 @@ public class LootTableTestingPair
 
 public class LootTableTesting : MonoBehaviour
 {
-    public LootTable table;
+    public LootTable table = new LootTable();
     public LootTableTestingNode[] tests;
 
     void Start()

@@ -105,7 +105,7 @@ public class RoomData : MonoBehaviour {
 		CloseDoors();
 		roomFinished += OpenDoors;
 
-		this.Breakables.SetActive(PlayerPrefs.HasKey("TUTORIAL_GAMEPATH")); //ENABLE BREAKABLES AFTER TUTORIAL FINISHES
+		this.Breakables.SetActive(PlayerPrefs.HasKey("TUTORIAL_PASSED")); //ENABLE BREAKABLES AFTER TUTORIAL FINISHES
 	}
 	
 	public void SpawnBonusCoins(Transform caller){

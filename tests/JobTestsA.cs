@@ -287,8 +287,9 @@ public class JobTestsA
 		Assert.Equal(300, Inventory.GetCoinCount());
 		Assert.Equal("2", Label("GemsLabel"));
 
-		// A dropped coin is tapped and collected.
-		DropsManager.instance.SpawnGold(new Vector3(1f, 0f, 0f), 4);
+		// A dropped coin is held inside the screen's edge, tapped and collected.
+		DropsManager.instance.SpawnGold(new Vector3(2.9f, 0f, 0f), 4);
+		Assert.Equal(2.4f, TestGame.Find("GoldCoin(Clone)").transform.position.x);
 		TestGame.Do("click BankCloseButton", "tap GoldCoin(Clone)", "wait 2");
 		Assert.Null(TestGame.Find("GoldCoin(Clone)"));
 		Assert.Equal("304", Label("CoinsLabel"));

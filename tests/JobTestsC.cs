@@ -150,8 +150,8 @@ public class JobTestsC
 	[Fact]
 	public void Job22_Rooms()
 	{
-		RuleGame.Returning(("TUTORIAL_GAMEPATH", 1));
-		TestGame.Do("click MenuButton", "click SettingsButton", "click DebugButton", "click DebugRoomButton", "click DebugCloseButton", "click SettingsCloseButton");
+		RuleGame.Returning();
+		TestGame.Do("click MenuButton", "click SettingsButton", "click DebugButton", "click DebugRoomButton");
 		RoomData room = TestGame.Find("Room").GetComponent<RoomData>();
 		Assert.Equal(WorldManager.currentWorldData.FloorSprite, room.FloorRenderer.sprite);
 		ChichenController[] chichens = room.spawnedChichens.Values.ToArray();
@@ -163,8 +163,7 @@ public class JobTestsC
 		int rooms = 0, worlds = 0;
 		room.DoorSelected += () => rooms++;
 		room.WorldDoorSelected += () => worlds++;
-		foreach (ChichenController chichen in chichens)
-			chichen.ChichenKilled();
+		TestGame.Do("click DebugKillRoomButton", "click DebugCloseButton", "click SettingsCloseButton");
 		GameDoor door = Assert.Single(room.Doors, d => d.isOpen);
 		TestGame.Do("tap " + door.name);
 		Assert.Equal(door.type == GameDoor.DoorType.Room ? new[] { 1, 0 } : new[] { 0, 1 }, new[] { rooms, worlds });
