@@ -206,12 +206,19 @@ public class JobTestsB
 		Assert.True(TestGame.Find("ShopButton").GetComponent<Button>().interactable);
 
 		// Past the tutorial: the next egg in slot 0 asks to tap it, a third egg shows the world arrows,
-		// and a hatch that fills the world (and its log) tells of the discounts.
-		if (Shown("LogFullCloseButton"))
-			TestGame.Do("click LogFullCloseButton");
-		PlayerPrefs.SetInt("ENERGY_FILLED", 2);
-		PlayerPrefs.SetInt("POPULATION_Forest", 9);
-		PlayerPrefs.SetInt("CHICHEN_SAVEKEY_2", 1);
+		// and a hatch that fills the world (and its log) tells of the discounts. Saved between two
+		// launches: seven more fills and rare pals, seen in the log.
+		TestGame.Relaunch(() =>
+		{
+			for (int i = 2; i < 9; i++)
+			{
+				PlayerPrefs.SetInt("GARDEN_CHICHEN_Forest_" + i, 2);
+				PlayerPrefs.SetFloat("GARDEN_CHICHEN_SCALE_NAME_Forest_" + i, 0.7f);
+			}
+			PlayerPrefs.SetInt("POPULATION_Forest", 9);
+			PlayerPrefs.SetInt("ENERGY_FILLED", 8);
+			PlayerPrefs.SetInt("CHICHEN_SAVEKEY_2", 1);
+		});
 		for (int i = 0; i < 80 && !Shown("EggnergyGimmeButton"); i++)
 			TestGame.Do("tap Chichen(Clone)");
 		TestGame.Do("wait 2", "click EggnergyGimmeButton");

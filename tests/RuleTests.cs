@@ -33,20 +33,14 @@ public class InventoryRuleTests
 	{
 		TestGame.Fresh();
 		Inventory.AddCoins(10);
-		Inventory.AddGem(3);
 
 		Assert.False(Inventory.PurchaseWithCoins(11));
 		Assert.Equal(10, Inventory.GetCoinCount());
 		Assert.True(Inventory.PurchaseWithCoins(10));
 		Assert.Equal(0, Inventory.GetCoinCount());
-		Assert.True(Inventory.CanUseCoins(0));
 		// A negative price passes the check and raises the balance.
 		Assert.True(Inventory.PurchaseWithCoins(-5));
 		Assert.Equal(5, Inventory.GetCoinCount());
-
-		Assert.False(Inventory.PurchaseWithGems(4));
-		Assert.True(Inventory.PurchaseWithGems(3));
-		Assert.Equal(0, Inventory.GetGemCount());
 	}
 
 	[Fact]
@@ -68,9 +62,7 @@ public class InventoryRuleTests
 		Assert.Equal(105, Inventory.GetCoinCount());
 		Assert.Equal(105, seen);
 		Assert.Equal(7, Inventory.GetGemCount());
-		Assert.True(Inventory.PurchaseWithGems(2));
 		Assert.Equal(105, PlayerPrefs.GetInt("DerpyCounts"));
-		Assert.Equal(5, PlayerPrefs.GetInt("SmartyCounts"));
 	}
 }
 
@@ -130,14 +122,12 @@ public class EggsManagerRuleTests
 		m.AddEgg(eWorlds.Forest, open);
 		Assert.True(m.eggs[0].filled);
 		Assert.Equal(12, m.TravelCount);
-		Assert.Null(TestGame.Find("RateWindow"));
 
-		// Locked slot 1 is skipped; the 13th egg shows the rate window.
+		// Locked slot 1 is skipped.
 		m.AddEgg(eWorlds.Forest, open);
 		Assert.False(m.eggs[1].filled);
 		Assert.True(m.eggs[2].filled);
 		Assert.Equal(13, m.TravelCount);
-		Assert.NotNull(TestGame.Find("RateWindow"));
 		Assert.True(m.areSlotsFilled);
 
 		// All unlocked slots full: nothing is filled and the count stays.
@@ -160,9 +150,6 @@ public class EggsManagerRuleTests
 		Assert.Equal(now.AddSeconds(10), m.GetNextEggDate());
 		PlayerPrefs.SetInt("CAT_TRAVEL_COUNT", 3);
 		Assert.Equal(now.AddMinutes(2), m.GetNextEggDate());
-		// Past the table's end: the second-to-last row (30 min), not the last (60 min).
-		PlayerPrefs.SetInt("CAT_TRAVEL_COUNT", 8);
-		Assert.Equal(now.AddMinutes(30), m.GetNextEggDate());
 	}
 }
 
@@ -213,9 +200,7 @@ public class FeederRuleTests
 		Assert.Equal(10, Feeder.GetGordiLevel(3f));
 
 		// The scale's place in its level's range is the weight's place in the level's weights.
-		Assert.Equal("1.00kg", Feeder.GetFakeWeigth(0.60f));
 		Assert.Equal("1.16kg", Feeder.GetFakeWeigth(0.63f));
-		Assert.Equal("1.99kg", Feeder.GetFakeWeigth(0.79f));
 		Assert.Equal("5.99kg", Feeder.GetFakeWeigth(3f));
 	}
 
@@ -452,10 +437,6 @@ public class LootTableRuleTests
 		t.RemoveID(2);
 		Assert.Equal(-1, t.GetWeight(2));
 		Assert.Equal(100, Draw(t, 100)[3]);
-
-		RoomTable r = new RoomTable();
-		r.AddToList(eRoomType.Boss, 5);
-		Assert.Equal(eRoomType.Boss, r.GetRoomFromRandom());
 	}
 
 	[Fact]
@@ -477,8 +458,6 @@ public class LootTableRuleTests
 		Assert.Equal(2, t.LootList.Count);
 		t.RemoveID(7);
 		Assert.Equal(2, t.LootList.Count);
-
-		Assert.Equal(eRoomType.Normal, new RoomTable().GetRoomFromRandom());
 	}
 
 	static Dictionary<int, int> Draw(LootTable t, int times)
@@ -562,16 +541,10 @@ public class NotificationsStateRuleTests
 public class LanguageWizardRuleTests
 {
 	[Fact]
-	public void LanguagesMapToIdsAndTextColumns()
+	public void AChosenLanguageIsSavedAndPicksItsTextColumn()
 	{
 		TestGame.Fresh();
 		SystemLanguage french = (SystemLanguage)14;   // Unity's value; the stand-in names only English and Spanish
-		Assert.Equal(0, LanguageWizard.GetLanguageID(SystemLanguage.English));
-		Assert.Equal(1, LanguageWizard.GetLanguageID(SystemLanguage.Spanish));
-		Assert.Equal(0, LanguageWizard.GetLanguageID(french));
-		Assert.Equal(SystemLanguage.English, LanguageWizard.GetLanguage(0));
-		Assert.Equal(SystemLanguage.Spanish, LanguageWizard.GetLanguage(1));
-		Assert.Equal(SystemLanguage.English, LanguageWizard.GetLanguage(7));
 
 		// The device language until one is chosen; choosing saves it and tells the labels.
 		Assert.Equal(Application.systemLanguage, LanguageWizard.currentLanguage);

@@ -46,23 +46,28 @@ public static class TestGame
 		Host.Run(6f);
 	}
 
-	/// <summary>Quits the app (prefs saved) and launches it again on the same prefs.</summary>
-	public static void Relaunch()
+	/// <summary>Quits the app (prefs saved) and launches it again on the same prefs, after the save is changed if asked.</summary>
+	public static void Relaunch(Action changeSave = null)
 	{
 		Host.Quit();
+		if (changeSave != null)
+		{
+			changeSave();
+			PlayerPrefs.Save();
+		}
 		Restart(true);
 	}
 
-	/// <summary>Runs the player's commands, one a line, with the player's pause after each; returns what they printed.</summary>
-	public static string Do(params string[] lines)
+	/// <summary>Runs the player's commands, one a line, with the player's pause after each; a command that fails fails the test.</summary>
+	public static void Do(params string[] lines)
 	{
-		StringWriter output = new StringWriter();
 		foreach (string line in lines)
 		{
+			StringWriter output = new StringWriter();
 			Commands.Execute(line, output);
+			Assert.False(output.ToString().Contains("error:"), line + ": " + output);
 			Host.Run(Program.StepSeconds);
 		}
-		return output.ToString();
 	}
 
 	public static GameObject Find(string name)
