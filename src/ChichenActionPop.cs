@@ -35,7 +35,7 @@ public class ChichenActionPop : ChichenAction
         }
 
         // One particle flies to the bar; the eggnergy is given when it arrives.
-        UserStats.SpawnEggnergy(transform.position, GiveEggnergy, Controller.data != null ? Controller.data.rarity : eChichenRarity.common);
+        UserStats.SpawnEggnergy(transform.position, GiveEggnergy, Controller.data.rarity);
 
         PlaySound();
     }

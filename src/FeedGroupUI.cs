@@ -33,14 +33,11 @@ public class FeedGroupUI : UIGroup
 	}
 
 	/// <summary>
-	/// The weight arrives raw (the pal's scale) and is shown as its display weight. Indexes past the
-	/// last panel are ignored. The world is not read: the name already belongs to that world's pal.
+	/// The weight arrives raw (the pal's scale) and is shown as its display weight. The world is not
+	/// read: the name already belongs to that world's pal.
 	/// </summary>
 	public void DrawFeedStatAtIndex(Transform chichenTransform, int index, string name, int GorditoLevel, float weight, int progress, int limit, eWorlds world)
 	{
-		if (index < 0 || index >= feeds.Length)
-			return;
-
 		feeds[index].gameObject.SetActive(true);
 		feeds[index].SetFeedData(chichenTransform, name, GorditoLevel, Feeder.GetFakeWeigth(weight), progress, limit);
 	}

@@ -28,12 +28,12 @@ public class Hatcher : UIGroup
 		if (left <= TimeSpan.Zero)
 			return 0;
 
-		return Mathf.Max(1, Mathf.CeilToInt((float)left.TotalMinutes) * coinsPerMinute);
+		return Mathf.CeilToInt((float)left.TotalMinutes) * coinsPerMinute;
 	}
 
 	public void EnableHatcher(TimedEgg timedEgg)
 	{
-		if (timedEgg == null || !timedEgg.filled)
+		if (!timedEgg.filled)
 			return;
 
 		egg = timedEgg;
@@ -68,7 +68,7 @@ public class Hatcher : UIGroup
 		egg = null;
 		DisableGroup();
 
-		if (toOpen == null || !toOpen.filled)
+		if (!toOpen.filled)
 			return;
 
 		if (TutorialManager.freeHatch)

@@ -36,8 +36,6 @@ public class PalsWindow : PartySelector
 			return PlayerPrefs.GetString(GetCustomNameKey(iD, iWorld));
 
 		int nameID = GetPalChichenNameRaw(iD, iWorld);
-		if (nameID < 0 || nameID >= Names.Instance.Rows.Count)
-			nameID = 0;
 
 		return Names.Instance.Rows[nameID]._EN;
 	}

@@ -66,43 +66,6 @@ namespace Google2u
 			return genRow;
 		}
 
-		/// <summary>
-		/// The integer value of the id is the list index.
-		/// </summary>
-		public IGoogle2uRow GetGenRow(rowIds in_RowID) {
-			IGoogle2uRow genRow = null;
-			try{
-				genRow = Rows[(int)in_RowID];
-			}
-			catch (System.Collections.Generic.KeyNotFoundException e){
-				Debug.LogError(in_RowID + " not found: " + e.Message);
-			}
-			return genRow;
-		}
-
-		public DescriptionsRow GetRow(rowIds in_RowID) {
-			DescriptionsRow theRow = null;
-			try{
-				theRow = Rows[(int)in_RowID];
-			}
-			catch (System.Collections.Generic.KeyNotFoundException e){
-				Debug.LogError(in_RowID + " not found: " + e.Message);
-			}
-			return theRow;
-		}
-
-		public DescriptionsRow GetRow(string in_RowString) {
-			DescriptionsRow theRow = null;
-			try{
-				theRow = Rows[(int)Enum.Parse(typeof(rowIds), in_RowString)];
-			}
-			catch (ArgumentException){
-
-				Debug.LogError(in_RowString + " is not a member of the rowIds enumeration.");
-			}
-			return theRow;
-		}
-
 		#endregion
 
 		#region nested singleton
@@ -158,31 +121,6 @@ namespace Google2u
 
 		#region accessors
 
-		public int Length { get { return 2; } }
-
-		public string this[int i] 
-		{ 
-			get {
-				return GetStringDataByIndex(i);
-			}
-		}
-
-		/// <summary>
-		/// Index order is EN, ESP. Any other index gives an empty string.
-		/// </summary>
-		public string GetStringDataByIndex(int index) { 
-			string retVal = string.Empty;
-			switch (index)
-			{
-
-				case 0 : retVal = ((object)_EN).ToString();
-					break;
-				case 1 : retVal = ((object)_ESP).ToString();
-					break;
-			}
-			return retVal;
-		}
-
 		/// <summary>
 		/// Case-sensitive column names without the underscore. An unknown name gives an empty
 		/// string.
@@ -197,15 +135,6 @@ namespace Google2u
 				case "ESP" : retVal = ((object)_ESP).ToString();
 					break;
 			}
-			return retVal;
-		}
-
-		public override string ToString()
-		{
-			string retVal = string.Empty;
-
-			retVal += "{EN : " + ((object)_EN).ToString() + "} ";
-			retVal += "{ESP : " + ((object)_ESP).ToString() + "} ";
 			return retVal;
 		}
 		#endregion

@@ -19,11 +19,6 @@ namespace Google2u
 	public sealed class EggTimer : IGoogle2uDB
 	{
 		/// <summary>
-		/// Must match rowIds and the Add order. It is not consulted by the lookups.
-		/// </summary>
-		public string[] rowNames = new string[] { "Egg_1", "Egg_2", "Egg_3", "Egg_4", "Egg_5", "Egg_6", "Egg_7", "Egg_8" };
-
-		/// <summary>
 		/// Values are passed as text and parsed by EggTimerRow. The first argument is the row name,
 		/// which EggTimerRow does not store. Row N must correspond to rowIds value N.
 		/// </summary>
@@ -60,43 +55,6 @@ namespace Google2u
 				Debug.LogError(in_RowString + " is not a member of the rowIds enumeration.");
 			}
 			return genRow;
-		}
-
-		/// <summary>
-		/// The integer value of the id is the list index.
-		/// </summary>
-		public IGoogle2uRow GetGenRow(rowIds in_RowID) {
-			IGoogle2uRow genRow = null;
-			try{
-				genRow = Rows[(int)in_RowID];
-			}
-			catch (System.Collections.Generic.KeyNotFoundException e){
-				Debug.LogError(in_RowID + " not found: " + e.Message);
-			}
-			return genRow;
-		}
-
-		public EggTimerRow GetRow(rowIds in_RowID) {
-			EggTimerRow theRow = null;
-			try{
-				theRow = Rows[(int)in_RowID];
-			}
-			catch (System.Collections.Generic.KeyNotFoundException e){
-				Debug.LogError(in_RowID + " not found: " + e.Message);
-			}
-			return theRow;
-		}
-
-		public EggTimerRow GetRow(string in_RowString) {
-			EggTimerRow theRow = null;
-			try{
-				theRow = Rows[(int)Enum.Parse(typeof(rowIds), in_RowString)];
-			}
-			catch (ArgumentException){
-
-				Debug.LogError(in_RowString + " is not a member of the rowIds enumeration.");
-			}
-			return theRow;
 		}
 
 		#endregion
@@ -160,31 +118,6 @@ namespace Google2u
 
 		#region accessors
 
-		public int Length { get { return 2; } }
-
-		public string this[int i] 
-		{ 
-			get {
-				return GetStringDataByIndex(i);
-			}
-		}
-
-		/// <summary>
-		/// Index order is TimeType, Delay. Any other index gives an empty string.
-		/// </summary>
-		public string GetStringDataByIndex(int index) { 
-			string retVal = string.Empty;
-			switch (index)
-			{
-
-				case 0 : retVal = ((object)_TimeType).ToString();
-					break;
-				case 1 : retVal = ((object)_Delay).ToString();
-					break;
-			}
-			return retVal;
-		}
-
 		/// <summary>
 		/// Case-sensitive column names without the underscore. An unknown name gives an empty
 		/// string.
@@ -199,15 +132,6 @@ namespace Google2u
 				case "Delay" : retVal = ((object)_Delay).ToString();
 					break;
 			}
-			return retVal;
-		}
-
-		public override string ToString()
-		{
-			string retVal = string.Empty;
-
-			retVal += "{TimeType : " + ((object)_TimeType).ToString() + "} ";
-			retVal += "{Delay : " + ((object)_Delay).ToString() + "} ";
 			return retVal;
 		}
 		#endregion

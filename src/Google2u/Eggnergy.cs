@@ -20,11 +20,6 @@ namespace Google2u
 	public sealed class Eggnergy : IGoogle2uDB
 	{
 		/// <summary>
-		/// Must match rowIds and the Add order. It is not consulted by the lookups.
-		/// </summary>
-		public string[] rowNames = new string[] { "Egg_1", "Egg_2", "Egg_3", "Egg_4", "Egg_5", "Egg_6", "Egg_7", "Egg_8", "Egg_9", "Egg_10" };
-
-		/// <summary>
 		/// Values are passed as text and parsed by EggnergyRow. The first argument is the row name,
 		/// which EggnergyRow does not store. Row N must correspond to rowIds value N.
 		/// </summary>
@@ -64,43 +59,6 @@ namespace Google2u
 				Debug.LogError(in_RowString + " is not a member of the rowIds enumeration.");
 			}
 			return genRow;
-		}
-
-		/// <summary>
-		/// The integer value of the id is the list index.
-		/// </summary>
-		public IGoogle2uRow GetGenRow(rowIds in_RowID) {
-			IGoogle2uRow genRow = null;
-			try{
-				genRow = Rows[(int)in_RowID];
-			}
-			catch (System.Collections.Generic.KeyNotFoundException e){
-				Debug.LogError(in_RowID + " not found: " + e.Message);
-			}
-			return genRow;
-		}
-
-		public EggnergyRow GetRow(rowIds in_RowID) {
-			EggnergyRow theRow = null;
-			try{
-				theRow = Rows[(int)in_RowID];
-			}
-			catch (System.Collections.Generic.KeyNotFoundException e){
-				Debug.LogError(in_RowID + " not found: " + e.Message);
-			}
-			return theRow;
-		}
-
-		public EggnergyRow GetRow(string in_RowString) {
-			EggnergyRow theRow = null;
-			try{
-				theRow = Rows[(int)Enum.Parse(typeof(rowIds), in_RowString)];
-			}
-			catch (ArgumentException){
-
-				Debug.LogError(in_RowString + " is not a member of the rowIds enumeration.");
-			}
-			return theRow;
 		}
 
 		#endregion
@@ -162,29 +120,6 @@ namespace Google2u
 
 		#region accessors
 
-		public int Length { get { return 1; } }
-
-		public string this[int i] 
-		{ 
-			get {
-				return GetStringDataByIndex(i);
-			}
-		}
-
-		/// <summary>
-		/// Index order is EGGNERGY_FILL_VALUE. Any other index gives an empty string.
-		/// </summary>
-		public string GetStringDataByIndex(int index) { 
-			string retVal = string.Empty;
-			switch (index)
-			{
-
-				case 0 : retVal = ((object)_EGGNERGY_FILL_VALUE).ToString();
-					break;
-			}
-			return retVal;
-		}
-
 		/// <summary>
 		/// Case-sensitive column names without the underscore. An unknown name gives an empty
 		/// string.
@@ -197,14 +132,6 @@ namespace Google2u
 				case "EGGNERGY_FILL_VALUE" : retVal = ((object)_EGGNERGY_FILL_VALUE).ToString();
 					break;
 			}
-			return retVal;
-		}
-
-		public override string ToString()
-		{
-			string retVal = string.Empty;
-
-			retVal += "{EGGNERGY_FILL_VALUE : " + ((object)_EGGNERGY_FILL_VALUE).ToString() + "} ";
 			return retVal;
 		}
 		#endregion

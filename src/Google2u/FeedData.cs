@@ -20,11 +20,6 @@ namespace Google2u
 	public sealed class FeedData : IGoogle2uDB
 	{
 		/// <summary>
-		/// Must match rowIds and the Add order. It is not consulted by the lookups.
-		/// </summary>
-		public string[] rowNames = new string[] { "Level_1", "Level_2", "Level_3", "Level_4", "Level_5", "Level_6", "Level_7", "Level_8", "Level_9", "Level_10" };
-
-		/// <summary>
 		/// Values are passed as text and parsed by FeedDataRow. The first argument is the row name,
 		/// which FeedDataRow does not store. Row N must correspond to rowIds value N.
 		/// </summary>
@@ -63,43 +58,6 @@ namespace Google2u
 				Debug.LogError(in_RowString + " is not a member of the rowIds enumeration.");
 			}
 			return genRow;
-		}
-
-		/// <summary>
-		/// The integer value of the id is the list index.
-		/// </summary>
-		public IGoogle2uRow GetGenRow(rowIds in_RowID) {
-			IGoogle2uRow genRow = null;
-			try{
-				genRow = Rows[(int)in_RowID];
-			}
-			catch (System.Collections.Generic.KeyNotFoundException e){
-				Debug.LogError(in_RowID + " not found: " + e.Message);
-			}
-			return genRow;
-		}
-
-		public FeedDataRow GetRow(rowIds in_RowID) {
-			FeedDataRow theRow = null;
-			try{
-				theRow = Rows[(int)in_RowID];
-			}
-			catch (System.Collections.Generic.KeyNotFoundException e){
-				Debug.LogError(in_RowID + " not found: " + e.Message);
-			}
-			return theRow;
-		}
-
-		public FeedDataRow GetRow(string in_RowString) {
-			FeedDataRow theRow = null;
-			try{
-				theRow = Rows[(int)Enum.Parse(typeof(rowIds), in_RowString)];
-			}
-			catch (ArgumentException){
-
-				Debug.LogError(in_RowString + " is not a member of the rowIds enumeration.");
-			}
-			return theRow;
 		}
 
 		#endregion
@@ -185,35 +143,6 @@ namespace Google2u
 
 		#region accessors
 
-		public int Length { get { return 4; } }
-
-		public string this[int i] 
-		{ 
-			get {
-				return GetStringDataByIndex(i);
-			}
-		}
-
-		/// <summary>
-		/// Index order is minScale, maxScale, minWeight, maxWeight. Any other index gives an empty string.
-		/// </summary>
-		public string GetStringDataByIndex(int index) { 
-			string retVal = string.Empty;
-			switch (index)
-			{
-
-				case 0 : retVal = ((object)_minScale).ToString();
-					break;
-				case 1 : retVal = ((object)_maxScale).ToString();
-					break;
-				case 2 : retVal = ((object)_minWeight).ToString();
-					break;
-				case 3 : retVal = ((object)_maxWeight).ToString();
-					break;
-			}
-			return retVal;
-		}
-
 		/// <summary>
 		/// Case-sensitive column names without the underscore. An unknown name gives an empty
 		/// string.
@@ -232,17 +161,6 @@ namespace Google2u
 				case "maxWeight" : retVal = ((object)_maxWeight).ToString();
 					break;
 			}
-			return retVal;
-		}
-
-		public override string ToString()
-		{
-			string retVal = string.Empty;
-
-			retVal += "{minScale : " + ((object)_minScale).ToString() + "} ";
-			retVal += "{maxScale : " + ((object)_maxScale).ToString() + "} ";
-			retVal += "{minWeight : " + ((object)_minWeight).ToString() + "} ";
-			retVal += "{maxWeight : " + ((object)_maxWeight).ToString() + "} ";
 			return retVal;
 		}
 		#endregion

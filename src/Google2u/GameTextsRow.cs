@@ -39,31 +39,6 @@ namespace Google2u
 
 		#region accessors
 
-		public int Length { get { return 2; } }
-
-		public string this[int i] 
-		{ 
-			get {
-				return GetStringDataByIndex(i);
-			}
-		}
-
-		/// <summary>
-		/// Index order is EN, SP. Any other index gives an empty string.
-		/// </summary>
-		public string GetStringDataByIndex(int index) { 
-			string retVal = string.Empty;
-			switch (index)
-			{
-
-				case 0 : retVal = ((object)_EN).ToString();
-					break;
-				case 1 : retVal = ((object)_SP).ToString();
-					break;
-			}
-			return retVal;
-		}
-
 		/// <summary>
 		/// Case-sensitive column names without the underscore. An unknown name gives an empty
 		/// string.
@@ -78,15 +53,6 @@ namespace Google2u
 				case "SP" : retVal = ((object)_SP).ToString();
 					break;
 			}
-			return retVal;
-		}
-
-		public override string ToString()
-		{
-			string retVal = string.Empty;
-
-			retVal += "{EN : " + ((object)_EN).ToString() + "} ";
-			retVal += "{SP : " + ((object)_SP).ToString() + "} ";
 			return retVal;
 		}
 		#endregion
