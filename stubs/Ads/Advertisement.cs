@@ -56,11 +56,6 @@ namespace UnityEngine.Advertisements
             Show(DefaultPlacement, null);
         }
 
-        public static void Show(string placementId)
-        {
-            Show(placementId, null);
-        }
-
         public static void Show(string placementId, ShowOptions showOptions)
         {
             ShowResult result;

@@ -1,5 +1,5 @@
-// Stand-in for Unity Analytics (namespace UnityEngine.Analytics): CustomEvent records the event in
-// Analytics.Recorded (host side) and logs it through UnityEngine.Debug. Nothing is sent anywhere.
+// Stand-in for Unity Analytics (namespace UnityEngine.Analytics): CustomEvent logs the event through
+// UnityEngine.Debug. Nothing is sent anywhere.
 using System.Collections.Generic;
 using System.Linq;
 
@@ -19,9 +19,6 @@ namespace UnityEngine.Analytics
             }
         }
 
-        /// <summary>Host side: every custom event, in order.</summary>
-        public static readonly List<RecordedEvent> Recorded = new List<RecordedEvent>();
-
         public static void CustomEvent(string customEventName)
         {
             CustomEvent(customEventName, null);
@@ -34,13 +31,7 @@ namespace UnityEngine.Analytics
                 name = customEventName,
                 parameters = eventData == null ? new Dictionary<string, object>() : new Dictionary<string, object>(eventData)
             };
-            Recorded.Add(e);
             Debug.Log("Analytics: " + e);
-        }
-
-        internal static void HostReset()
-        {
-            Recorded.Clear();
         }
     }
 }

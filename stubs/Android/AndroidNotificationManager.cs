@@ -1,9 +1,8 @@
 // Stand-in for the Android native plugin's local notifications (AndroidNotificationBuilder,
 // AndroidNotificationManager). In the global namespace: NotificationsState.cs names them with only
 // `using SA.Common.Pattern;`. Keeps the list of scheduled notifications; their fire time is measured on
-// UnbiasedTime (start wall-clock time plus game time), so running game time delivers them.
-// Host side: Singleton<AndroidNotificationManager>.Instance.Scheduled (not yet delivered, by fire time) and
-// .Shown (delivered and not hidden).
+// UnbiasedTime (start wall-clock time plus game time).
+// Host side: Singleton<AndroidNotificationManager>.Instance.Scheduled (by fire time).
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -44,24 +43,16 @@ public class AndroidNotificationManager : Singleton<AndroidNotificationManager>
     }
 
     readonly List<ScheduledNotification> scheduled = new List<ScheduledNotification>();
-    readonly List<ScheduledNotification> shown = new List<ScheduledNotification>();
 
-    /// <summary>Host side: the notifications waiting to fire, earliest first.</summary>
+    /// <summary>Host side: the scheduled notifications, earliest first.</summary>
     public List<ScheduledNotification> Scheduled
     {
-        get { Deliver(); return scheduled.OrderBy(n => n.fireTime).ToList(); }
-    }
-
-    /// <summary>Host side: the notifications that have fired and are still in the notification bar.</summary>
-    public List<ScheduledNotification> Shown
-    {
-        get { Deliver(); return shown.ToList(); }
+        get { return scheduled.OrderBy(n => n.fireTime).ToList(); }
     }
 
     /// <summary>Schedules the notification; one with the same id is replaced, as Android does.</summary>
     public void ScheduleLocalNotification(AndroidNotificationBuilder builder)
     {
-        Deliver();
         scheduled.RemoveAll(n => n.id == builder.Id);
         var n2 = new ScheduledNotification
         {
@@ -77,7 +68,6 @@ public class AndroidNotificationManager : Singleton<AndroidNotificationManager>
 
     public void CancelLocalNotification(int id, bool clearFromPrefs = true)
     {
-        Deliver();
         if (scheduled.RemoveAll(n => n.id == id) > 0)
         {
             Debug.Log("AndroidNotificationManager: cancelled #" + id);
@@ -86,33 +76,16 @@ public class AndroidNotificationManager : Singleton<AndroidNotificationManager>
 
     public void CancelAllLocalNotifications()
     {
-        Deliver();
         if (scheduled.Count > 0) Debug.Log("AndroidNotificationManager: cancelled all (" + scheduled.Count + ")");
         scheduled.Clear();
     }
 
     public void HideAllNotifications()
     {
-        Deliver();
-        shown.Clear();
-    }
-
-    // Moves the notifications whose time has come to the notification bar.
-    void Deliver()
-    {
-        DateTime now = UnbiasedTime.Instance.Now();
-        foreach (ScheduledNotification n in scheduled.Where(x => x.fireTime <= now).OrderBy(x => x.fireTime).ToList())
-        {
-            scheduled.Remove(n);
-            shown.RemoveAll(s => s.id == n.id);
-            shown.Add(n);
-            Debug.Log("AndroidNotificationManager: delivered " + n);
-        }
     }
 
     internal void HostReset()
     {
         scheduled.Clear();
-        shown.Clear();
     }
 }

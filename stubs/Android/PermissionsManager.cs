@@ -2,8 +2,7 @@
 // AN_PermissionState, AN_GrantPermissionsResult). In the global namespace: SocialShareActions.cs names them
 // with only `using UnityEngine;`. Keeps the set of granted permissions; RequestPermissions asks the user and
 // waits. Host side: PermissionsManager.Pending (the permissions of the request waiting for the user, or null),
-// PermissionsManager.AnswerRequest(grant) answers it and raises ActionPermissionsRequestCompleted,
-// PermissionsManager.SetGranted(permission, granted) changes the set as the device settings would.
+// PermissionsManager.AnswerRequest(grant) answers it and raises ActionPermissionsRequestCompleted.
 using System;
 using System.Collections.Generic;
 using UnityEngine;
@@ -97,13 +96,6 @@ public class PermissionsManager
         requests.RemoveAt(0);
         Complete(permissions, grant);
         return true;
-    }
-
-    /// <summary>Host side: grants or revokes a permission, as the device settings would.</summary>
-    public static void SetGranted(AN_Permission permission, bool isGranted)
-    {
-        if (isGranted) granted.Add(permission);
-        else granted.Remove(permission);
     }
 
     static void Complete(AN_Permission[] permissions, bool grant)

@@ -12,11 +12,6 @@ public class Ferr2DT_PathTerrain : MonoBehaviour
     [SerializeField]
     Ferr2DT_Material terrainMaterial;
 
-    public Ferr2DT_Material TerrainMaterial
-    {
-        get { return terrainMaterial; }
-    }
-
     public void SetMaterial(Ferr2DT_Material material)
     {
         terrainMaterial = material;

@@ -1,8 +1,7 @@
 // Host side of the package stand-ins (not part of any package): StandInPackages.Reset() forgets what the
-// stand-ins for Ads, IAP, Analytics, the Android plugin, Ultimate Mobile, NetPromo and ProCamera2D have
-// recorded or hold open (ads initialisation and shown list, purchase approval and log, analytics events, open
-// dialogs, permission grants, pending requests and listeners, promo listeners, toasts, scheduled and shown
-// notifications, shares, shake total).
+// stand-ins for Ads, IAP, the Android plugin, Ultimate Mobile, NetPromo and ProCamera2D have recorded or
+// hold open (ads initialisation and shown list, purchase approval, open dialogs, permission grants, pending
+// requests and listeners, promo listeners, toasts, scheduled notifications, shares, shake total).
 // UnityEngine.Host.Reset() calls it.
 using SA.Common.Pattern;
 
@@ -12,7 +11,6 @@ public static class StandInPackages
     {
         UnityEngine.Advertisements.Advertisement.HostReset();
         UnityEngine.Purchasing.StandardPurchasingModule.HostReset();
-        UnityEngine.Analytics.Analytics.HostReset();
         SA.Android.App.AndroidDialog.HostReset();
         PermissionsManager.HostReset();
         AndroidToast.HostReset();

@@ -1,7 +1,7 @@
 // Stand-in for ProCamera2D's shake extension (Com.LuisPedroFonseca.ProCamera2D.ProCamera2DShake). A plain
 // component that counts shakes instead of moving the camera. Instance is the last enabled one; when there is
 // none, it is found in the scene or, failing that, added to the main camera (or to a new object).
-// Host side: shakeCount on the component, ProCamera2DShake.TotalShakes over all of them.
+// Host side: ProCamera2DShake.TotalShakes over all of them.
 using UnityEngine;
 
 namespace Com.LuisPedroFonseca.ProCamera2D
@@ -12,9 +12,6 @@ namespace Com.LuisPedroFonseca.ProCamera2D
 
         /// <summary>Host side: shakes asked of every shake component since the start (or the last reset).</summary>
         public static int TotalShakes { get; internal set; }
-
-        /// <summary>Host side: shakes asked of this component.</summary>
-        public int shakeCount { get; private set; }
 
         public static ProCamera2DShake Instance
         {
@@ -51,7 +48,6 @@ namespace Com.LuisPedroFonseca.ProCamera2D
 
         public void Shake()
         {
-            shakeCount++;
             TotalShakes++;
         }
     }

@@ -15,7 +15,7 @@ using System.Text;
 using System.Text.Json.Nodes;
 using System.Threading;
 
-int port = args.Length > 0 ? int.Parse(args[0]) : 8765;
+int port = args.Length > 0 ? int.Parse(args[0]) : 5055;
 string codesPath = args.Length > 1 ? args[1] : Path.Combine(AppContext.BaseDirectory, "codes.json");
 PromoServer server = PromoServer.Start(port, codesPath);
 Console.WriteLine("PromoServer: http://127.0.0.1:" + port + "/api/claimV2/ with " + server.CodeCount + " codes from " + codesPath);
@@ -86,7 +86,7 @@ public sealed class PromoServer
         if (req.HttpMethod != "POST") return (405, Error("use POST"));
         string text;
         using (var reader = new StreamReader(req.InputStream, Encoding.UTF8)) text = reader.ReadToEnd();
-        Dictionary<string, string> form = ReadForm(req.ContentType ?? "", text);
+        Dictionary<string, string> form = ReadForm(text);
         if (!form.TryGetValue("uuid", out string uuid) || uuid.Length == 0) return (400, Error("missing uuid"));
         if (!form.TryGetValue("reward", out string code) || Slug(code).Length == 0) return (400, Error("missing reward"));
         code = Slug(code);
@@ -95,23 +95,10 @@ public sealed class PromoServer
         return (200, new JsonObject { ["code"] = code, ["bundles"] = bundles.DeepClone() });
     }
 
-    // application/x-www-form-urlencoded, or multipart/form-data with plain text fields.
-    static Dictionary<string, string> ReadForm(string contentType, string text)
+    // application/x-www-form-urlencoded, as the game's WWW sends its forms.
+    static Dictionary<string, string> ReadForm(string text)
     {
         var form = new Dictionary<string, string>();
-        int b = contentType.IndexOf("boundary=", StringComparison.OrdinalIgnoreCase);
-        if (contentType.StartsWith("multipart/form-data", StringComparison.OrdinalIgnoreCase) && b >= 0)
-        {
-            string boundary = "--" + contentType.Substring(b + 9).Trim('"', ' ');
-            foreach (string part in text.Split(boundary))
-            {
-                int n = part.IndexOf("name=\"", StringComparison.Ordinal), split = part.IndexOf("\r\n\r\n", StringComparison.Ordinal);
-                if (n < 0 || split < 0) continue;
-                string name = part.Substring(n + 6, part.IndexOf('"', n + 6) - n - 6);
-                form[name] = part.Substring(split + 4).TrimEnd('\r', '\n');
-            }
-            return form;
-        }
         foreach (string field in text.Split('&', StringSplitOptions.RemoveEmptyEntries))
         {
             string[] kv = field.Split('=', 2);

@@ -151,9 +151,6 @@ namespace UnityEngine.Purchasing
         static StandardPurchasingModule instance;
         static bool approveNext;
 
-        /// <summary>Host side: one line per purchase attempt, "&lt;product id&gt; paid|unpaid|unavailable".</summary>
-        public static readonly List<string> PurchaseLog = new List<string>();
-
         public static StandardPurchasingModule Instance()
         {
             if (instance == null) instance = new StandardPurchasingModule();
@@ -178,7 +175,6 @@ namespace UnityEngine.Purchasing
         internal static void HostReset()
         {
             approveNext = false;
-            PurchaseLog.Clear();
         }
 
         // Titles and price strings the stand-in store reports, by product id (the game's product list).
@@ -273,19 +269,15 @@ namespace UnityEngine.Purchasing
             {
                 if (product == null || products.WithID(product.definition.id) != product || !product.availableToPurchase)
                 {
-                    string id = product == null ? "(null)" : product.definition.id;
-                    StandardPurchasingModule.PurchaseLog.Add(id + " unavailable");
                     listener.OnPurchaseFailed(product, PurchaseFailureReason.ProductUnavailable);
                     return;
                 }
                 if (StandardPurchasingModule.TakeApproval())
                 {
-                    StandardPurchasingModule.PurchaseLog.Add(product.definition.id + " paid");
                     listener.ProcessPurchase(new PurchaseEventArgs(product));
                 }
                 else
                 {
-                    StandardPurchasingModule.PurchaseLog.Add(product.definition.id + " unpaid");
                     listener.OnPurchaseFailed(product, PurchaseFailureReason.PaymentDeclined);
                 }
             }

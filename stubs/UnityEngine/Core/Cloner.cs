@@ -115,9 +115,6 @@ namespace UnityEngine
             if (a != null && b != null)
             {
                 b.m_SizeDelta = a.m_SizeDelta;
-                b.m_AnchoredPosition = a.m_AnchoredPosition;
-                b.m_AnchorMin = a.m_AnchorMin;
-                b.m_AnchorMax = a.m_AnchorMax;
                 b.m_Pivot = a.m_Pivot;
             }
         }

@@ -46,8 +46,6 @@ namespace UnityEngine
         }
 
         internal override bool IsEnabledFlag { get { return m_Enabled; } }
-
-        public bool isActiveAndEnabled { get { return m_Enabled && m_GameObject.m_ActiveInHierarchy && m_EnabledState; } }
     }
 
     public class MonoBehaviour : Behaviour

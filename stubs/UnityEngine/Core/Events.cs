@@ -14,10 +14,7 @@ namespace UnityEngine.Events
         internal List<Delegate> m_Listeners = new List<Delegate>();
 
         protected void AddDelegate(Delegate d) { if (d != null) m_Listeners.Add(d); }
-        protected void RemoveDelegate(Delegate d) { m_Listeners.RemoveAll(x => x.Equals(d)); }
         protected Delegate[] Snapshot() { return m_Listeners.ToArray(); }
-
-        public void RemoveAllListeners() { m_Listeners.Clear(); }
 
         // The copy Instantiate makes: the same listeners, with targets inside the copied tree re-pointed.
         internal UnityEventBase CloneFor(Func<Object, Object> remap)
@@ -40,7 +37,6 @@ namespace UnityEngine.Events
     public class UnityEvent : UnityEventBase
     {
         public void AddListener(UnityAction call) { AddDelegate(call); }
-        public void RemoveListener(UnityAction call) { RemoveDelegate(call); }
         public void Invoke()
         {
             foreach (Delegate d in Snapshot()) ((UnityAction)d)();
@@ -51,7 +47,6 @@ namespace UnityEngine.Events
     public class UnityEvent<T0> : UnityEventBase
     {
         public void AddListener(UnityAction<T0> call) { AddDelegate(call); }
-        public void RemoveListener(UnityAction<T0> call) { RemoveDelegate(call); }
         public void Invoke(T0 arg0)
         {
             foreach (Delegate d in Snapshot()) ((UnityAction<T0>)d)(arg0);

@@ -53,25 +53,6 @@ namespace UnityEngine
             Engine.RefreshActive(this);
         }
 
-        // Active objects in loaded scenes, by name ("a/b" walks children from a root named a).
-        public static GameObject Find(string name)
-        {
-            if (name.Contains("/"))
-            {
-                string[] parts = name.Trim('/').Split('/');
-                foreach (GameObject go in Engine.LiveObjects())
-                {
-                    if (go.m_Transform.m_Parent != null || go.name != parts[0]) continue;
-                    Transform t = go.m_Transform.Find(string.Join("/", parts, 1, parts.Length - 1));
-                    if (t != null && t.gameObject.m_ActiveInHierarchy) return t.gameObject;
-                }
-                return null;
-            }
-            foreach (GameObject go in Engine.LiveObjects())
-                if (go.m_ActiveInHierarchy && go.name == name) return go;
-            return null;
-        }
-
         // --- components ----------------------------------------------------------------------------
         public T AddComponent<T>() where T : Component { return (T)AddComponent(typeof(T)); }
 

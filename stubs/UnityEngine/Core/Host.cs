@@ -1,5 +1,5 @@
 // Stands in for the Unity player's side of the engine (not a Unity API): what the player program and the tests
-// call to register scenes and assets, run frames and feed input. See the team contract for the API.
+// call to register scenes and assets, run frames, feed input, focus and quit.
 using System;
 using System.Collections.Generic;
 using UnityEngine.SceneManagement;

@@ -9,21 +9,17 @@ namespace UnityEngine
         internal static double s_Time, s_FixedTime, s_LevelLoadTime;
         internal static long s_FixedSteps;
         internal static bool s_InFixed;
-        static float s_DeltaTime;
         static float s_FixedDeltaTime = 0.02f;
 
         // The current time: the fixed step's time inside the fixed phase.
         internal static double Now { get { return s_InFixed ? s_FixedTime : s_Time; } }
 
         public static float time { get { return (float)Now; } }
-        public static float deltaTime { get { return s_InFixed ? s_FixedDeltaTime : s_DeltaTime; } }
         public static float fixedDeltaTime { get { return s_FixedDeltaTime; } set { s_FixedDeltaTime = value; } }
         public static float timeSinceLevelLoad { get { return (float)System.Math.Max(0.0, Now - s_LevelLoadTime); } }
-        public static float realtimeSinceStartup { get { return (float)s_Time; } }
 
         internal static void BeginFrame()
         {
-            s_DeltaTime = (float)FrameLength;
             s_Time += FrameLength;
         }
 
@@ -46,7 +42,6 @@ namespace UnityEngine
             s_Time = s_FixedTime = s_LevelLoadTime = 0;
             s_FixedSteps = 0;
             s_InFixed = false;
-            s_DeltaTime = 0f;
             s_FixedDeltaTime = 0.02f;
         }
     }

@@ -10,9 +10,6 @@ namespace UnityEngine
         readonly string m_Name;
 
         internal AnimatorStateInfo(string name) { m_Name = name; }
-
-        public bool IsName(string name) { return name == m_Name || name == "Base Layer." + m_Name; }
-        public int shortNameHash { get { return Animator.StringToHash(m_Name); } }
     }
 
     public abstract class StateMachineBehaviour : ScriptableObject
@@ -46,8 +43,6 @@ namespace UnityEngine
         State m_Current;
         State m_Pending;
         readonly Dictionary<string, bool> m_Bools = new Dictionary<string, bool>();
-        readonly Dictionary<string, float> m_Floats = new Dictionary<string, float>();
-        readonly Dictionary<string, int> m_Ints = new Dictionary<string, int>();
         readonly HashSet<string> m_Triggers = new HashSet<string>();
 
         public float speed { get { return m_Speed; } set { m_Speed = value; } }
@@ -64,24 +59,10 @@ namespace UnityEngine
             m_Transitions.Add(new Transition { from = from, trigger = trigger, to = to });
         }
 
-        public static int StringToHash(string name)
-        {
-            unchecked
-            {
-                int h = (int)2166136261;
-                foreach (char c in name ?? "") h = (h ^ c) * 16777619;
-                return h;
-            }
-        }
-
         public void SetTrigger(string name) { m_Triggers.Add(name); }
         public void ResetTrigger(string name) { m_Triggers.Remove(name); }
         public void SetBool(string name, bool value) { m_Bools[name] = value; }
         public bool GetBool(string name) { bool v; return m_Bools.TryGetValue(name, out v) && v; }
-        public void SetFloat(string name, float value) { m_Floats[name] = value; }
-        public float GetFloat(string name) { float v; return m_Floats.TryGetValue(name, out v) ? v : 0f; }
-        public void SetInteger(string name, int value) { m_Ints[name] = value; }
-        public int GetInteger(string name) { int v; return m_Ints.TryGetValue(name, out v) ? v : 0; }
 
         // Enters the state at the next Update (leaving the current one).
         public void Play(string stateName, int layer = -1, float normalizedTime = float.NegativeInfinity)
@@ -93,11 +74,6 @@ namespace UnityEngine
                 return;
             }
             m_Pending = s;
-        }
-
-        public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex)
-        {
-            return new AnimatorStateInfo(m_Current != null ? m_Current.name : null);
         }
 
         void OnEnable()

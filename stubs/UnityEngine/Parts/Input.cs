@@ -9,7 +9,6 @@ namespace UnityEngine
     {
         public int fingerId { get; set; }
         public Vector2 position { get; set; }
-        public Vector2 deltaPosition { get; set; }
         public TouchPhase phase { get; set; }
     }
 
@@ -26,41 +25,31 @@ namespace UnityEngine
     public static class Input
     {
         static Touch[] s_Touches = new Touch[0];
-        static bool s_MouseDown, s_MouseHeld, s_MouseUp;
+        static bool s_MouseDown;
         static readonly HashSet<KeyCode> s_Keys = new HashSet<KeyCode>();
 
         public static Vector3 mousePosition { get; private set; }
         public static int touchCount { get { return s_Touches.Length; } }
-        public static Touch[] touches { get { return (Touch[])s_Touches.Clone(); } }
-        public static bool touchSupported { get { return true; } }
-        public static bool anyKeyDown { get { return s_Keys.Count > 0 || s_MouseDown; } }
 
         public static Touch GetTouch(int index) { return s_Touches[index]; }
         public static bool GetMouseButtonDown(int button) { return button == 0 && s_MouseDown; }
-        public static bool GetMouseButton(int button) { return button == 0 && s_MouseHeld; }
-        public static bool GetMouseButtonUp(int button) { return button == 0 && s_MouseUp; }
         public static bool GetKeyDown(KeyCode key) { return s_Keys.Contains(key); }
-        public static bool GetKey(KeyCode key) { return s_Keys.Contains(key); }
 
         // Host side. For the next frame: one touch Began at screenPos, mouse button 0 down there.
         internal static void HostTouch(Vector2 screenPos)
         {
             s_Touches = new[] { new Touch { fingerId = 0, position = screenPos, phase = TouchPhase.Began } };
             s_MouseDown = true;
-            s_MouseHeld = true;
             mousePosition = new Vector3(screenPos.x, screenPos.y, 0f);
         }
 
-        // Host side: GetKeyDown(key) / GetKey(key) true during the next frame.
+        // Host side: GetKeyDown(key) true during the next frame.
         internal static void HostKey(KeyCode key) { s_Keys.Add(key); }
 
-        // Host side, after LateUpdate: clears one-frame input. A held button is released, so
-        // GetMouseButtonUp(0) is true during the following frame. mousePosition stays.
+        // Host side, after LateUpdate: clears one-frame input. mousePosition stays.
         internal static void HostEndFrame()
         {
-            s_MouseUp = s_MouseHeld;
             s_MouseDown = false;
-            s_MouseHeld = false;
             s_Touches = new Touch[0];
             s_Keys.Clear();
         }
@@ -69,7 +58,6 @@ namespace UnityEngine
         internal static void HostReset()
         {
             HostEndFrame();
-            s_MouseUp = false;
             mousePosition = Vector3.zero;
         }
     }

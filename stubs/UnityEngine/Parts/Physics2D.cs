@@ -7,10 +7,6 @@ namespace UnityEngine
     public class Collider2D : Behaviour
     {
         [SerializeField] Vector2 m_Offset;
-        [SerializeField] bool m_IsTrigger;
-
-        public Vector2 offset { get { return m_Offset; } set { m_Offset = value; } }
-        public bool isTrigger { get { return m_IsTrigger; } set { m_IsTrigger = value; } }
 
         internal Vector2 WorldCenter
         {
@@ -56,18 +52,11 @@ namespace UnityEngine
     }
 
     // A plain component here: overlap queries do not test polygons.
-    public class PolygonCollider2D : Collider2D
-    {
-        [SerializeField] Vector2[] m_Points = new Vector2[0];
-
-        public Vector2[] points { get { return (Vector2[])m_Points.Clone(); } set { m_Points = value == null ? new Vector2[0] : (Vector2[])value.Clone(); } }
-    }
+    public class PolygonCollider2D : Collider2D { }
 
     public static class Physics2D
     {
-        public const int IgnoreRaycastLayer = 4;
         public const int DefaultRaycastLayers = -5;
-        public const int AllLayers = -1;
 
         // Active, enabled circle and box colliders on the mask's layers that touch the circle.
         public static Collider2D[] OverlapCircleAll(Vector2 point, float radius, int layerMask = DefaultRaycastLayers)

@@ -12,7 +12,6 @@ namespace UnityEngine
         public string sortingLayerName { get { return m_SortingLayerName; } set { m_SortingLayerName = value; } }
         public int sortingOrder { get { return m_SortingOrder; } set { m_SortingOrder = value; } }
         public Material material { get { return m_Material; } set { m_Material = value; } }
-        public Material sharedMaterial { get { return m_Material; } set { m_Material = value; } }
     }
 
     public class SpriteRenderer : Renderer
@@ -20,12 +19,10 @@ namespace UnityEngine
         [SerializeField] Sprite m_Sprite;
         [SerializeField] Color m_Color = Color.white;
         [SerializeField] bool m_FlipX;
-        [SerializeField] bool m_FlipY;
 
         public Sprite sprite { get { return m_Sprite; } set { m_Sprite = value; } }
         public Color color { get { return m_Color; } set { m_Color = value; } }
         public bool flipX { get { return m_FlipX; } set { m_FlipX = value; } }
-        public bool flipY { get { return m_FlipY; } set { m_FlipY = value; } }
     }
 
     public class Sprite : Object
@@ -48,18 +45,12 @@ namespace UnityEngine
 
     public class Texture2D : Texture
     {
-        [SerializeField] TextureFormat m_Format = TextureFormat.RGBA32;
-
         public Texture2D() { }
-        public Texture2D(int width, int height) : this(width, height, TextureFormat.RGBA32, true) { }
         public Texture2D(int width, int height, TextureFormat textureFormat, bool mipChain)
         {
             this.width = width;
             this.height = height;
-            m_Format = textureFormat;
         }
-
-        public TextureFormat format { get { return m_Format; } }
 
         // The stand-in draws nothing: the screen read is blank.
         public void ReadPixels(Rect source, int destX, int destY, bool recalculateMipMaps = true) { }
