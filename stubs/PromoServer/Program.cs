@@ -31,6 +31,7 @@ public sealed class PromoServer
     readonly HashSet<string> claimed = new HashSet<string>();
     readonly HttpListener listener = new HttpListener();
     Thread thread;
+    volatile bool stopping;
 
     public int CodeCount { get { return codes.Count; } }
 
@@ -49,6 +50,7 @@ public sealed class PromoServer
     /// <summary>Stops listening and waits until the serving thread has ended.</summary>
     public void Stop()
     {
+        stopping = true;
         listener.Close();
         thread.Join();
     }
@@ -65,7 +67,7 @@ public sealed class PromoServer
         {
             HttpListenerContext ctx;
             try { ctx = listener.GetContext(); }
-            catch (Exception) when (!listener.IsListening) { return; }
+            catch (Exception) when (stopping) { return; }
             int status;
             JsonObject body;
             try { (status, body) = Handle(ctx.Request); }
