@@ -175,6 +175,7 @@ public class JobTestsB
 	[Fact]
 	public void Job15_TheFirstLaunchTutorialAndTheLaterOnes()
 	{
+		UnityEngine.Random.InitState(1);   // the tutorial's egg hatches an uncommon pal, so the log fills later
 		TestGame.Fresh();
 		PlayerPrefs.SetInt("DerpyCounts", 500);
 		TestGame.Relaunch();
