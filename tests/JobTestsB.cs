@@ -248,7 +248,7 @@ public class JobTestsB
 		Assert.Equal("OFF", Label("NotificationsLabel"));
 		Assert.False(NotificationsState.notificationsEnabled);
 		TestGame.Do("focus off", "focus on");
-		Assert.Empty(SA.Common.Pattern.Singleton<AndroidNotificationManager>.Instance.Scheduled);
+		Assert.Empty(TestGame.Scheduled);
 
 		// All kept for the next launch.
 		TestGame.Relaunch();

@@ -25,25 +25,20 @@ public class JobTestsC
 		TestGame.Relaunch();
 	}
 
-	static System.Collections.Generic.List<AndroidNotificationManager.ScheduledNotification> Scheduled
-	{
-		get { return SA.Common.Pattern.Singleton<AndroidNotificationManager>.Instance.Scheduled; }
-	}
-
 	[Fact]
 	public void Job17_Notifications()
 	{
 		// No egg: the 7-day and 15-day reminders alone.
 		RuleGame.Returning();
 		TestGame.Do("focus off");
-		Assert.Equal(new[] { 7, 15 }, Scheduled.Select(n => n.id));
+		Assert.Equal(new[] { 7, 15 }, TestGame.Scheduled.Select(n => n.id));
 
 		ReturningWithEgg(30);
 		DateTime open = EggsManager.instance.eggs[0].GetOpenDate();
 		TestGame.Do("click MenuButton", "click SettingsButton", "click DebugButton", "focus off");
 
 		// The egg's reminder (the main one, id 0), then the 7-day and 15-day ones.
-		var scheduled = Scheduled;
+		var scheduled = TestGame.Scheduled;
 		Assert.Equal(new[] { 0, 7, 15 }, scheduled.Select(n => n.id));
 		Assert.InRange((scheduled[0].fireTime - open).TotalSeconds, -1, 1);
 		Assert.Equal(7 * 86400, scheduled[1].seconds);
@@ -53,11 +48,11 @@ public class JobTestsC
 		Assert.Contains("date:" + open, text);
 
 		TestGame.Do("focus on");
-		Assert.Equal(new[] { 7, 15 }, Scheduled.Select(n => n.id));
+		Assert.Equal(new[] { 7, 15 }, TestGame.Scheduled.Select(n => n.id));
 
 		// Quitting sends the egg's reminder again and keeps it.
 		TestGame.Do("quit");
-		Assert.Equal(new[] { 0, 7, 15 }, Scheduled.Select(n => n.id));
+		Assert.Equal(new[] { 0, 7, 15 }, TestGame.Scheduled.Select(n => n.id));
 	}
 
 	[Fact]

@@ -471,11 +471,6 @@ public class LootTableRuleTests
 
 public class NotificationsStateRuleTests
 {
-	static List<AndroidNotificationManager.ScheduledNotification> Scheduled
-	{
-		get { return SA.Common.Pattern.Singleton<AndroidNotificationManager>.Instance.Scheduled; }
-	}
-
 	[Fact]
 	public void OnlyTheLatestReminderIsKeptAndSentOnActivation()
 	{
@@ -490,11 +485,11 @@ public class NotificationsStateRuleTests
 		// Planned only: id -1, not saved, not sent.
 		Assert.Equal(-1, NotificationsState.activeNotification.id);
 		Assert.False(PlayerPrefs.HasKey(NotificationsState.NOTIFICATION_ACTIVE_ID_KEY));
-		Assert.Empty(Scheduled);
+		Assert.Empty(TestGame.Scheduled);
 
 		NotificationsState.ActivateMainNotification("t", "c");
-		Assert.Equal(0, Assert.Single(Scheduled).id);
-		Assert.Equal(1800, Scheduled[0].seconds);
+		Assert.Equal(0, Assert.Single(TestGame.Scheduled).id);
+		Assert.Equal(1800, TestGame.Scheduled[0].seconds);
 		Assert.Equal(0, NotificationsState.activeNotification.id);
 
 		// Saved for the next launch.
@@ -521,16 +516,16 @@ public class NotificationsStateRuleTests
 		Assert.True(NotificationsState.notificationsEnabled);
 		NotificationsState.ScheduleMainNotification("t", "c", now.AddMinutes(10));
 		NotificationsState.ActivateMainNotification("t", "c");
-		Assert.Single(Scheduled);
+		Assert.Single(TestGame.Scheduled);
 
 		NotificationsState.notificationsEnabled = false;
-		Assert.Empty(Scheduled);
+		Assert.Empty(TestGame.Scheduled);
 		Assert.Null(NotificationsState.activeNotification);
 		Assert.Equal(0, PlayerPrefs.GetInt(NotificationsState.NOTIFICATIONS_ENABLED_KEY));
 		NotificationsState.ScheduleMainNotification("t", "c", now.AddMinutes(20));
 		Assert.Null(NotificationsState.activeNotification);
 		Assert.Equal(-1, NotificationsState.ScheduleNotification("t", "c", now.AddMinutes(20)));
-		Assert.Empty(Scheduled);
+		Assert.Empty(TestGame.Scheduled);
 
 		NotificationsState.notificationsEnabled = true;
 		NotificationsState.ScheduleMainNotification("t", "c", now.AddMinutes(20));

@@ -70,6 +70,12 @@ public static class TestGame
 		}
 	}
 
+	/// <summary>The notifications handed to Android and not yet cancelled.</summary>
+	public static List<AndroidNotificationManager.ScheduledNotification> Scheduled
+	{
+		get { return SA.Common.Pattern.Singleton<AndroidNotificationManager>.Instance.Scheduled; }
+	}
+
 	public static GameObject Find(string name)
 	{
 		return Commands.FindActive(name);
