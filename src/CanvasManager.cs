@@ -51,9 +51,13 @@ public class CanvasManager : MonoBehaviour
     {
         instance = this;
 
-        // The handler is never unsubscribed, so the static event keeps a reference to this
-        // manager.
+        // Unsubscribed in OnDestroy, so the static event keeps no destroyed manager.
         UserStats.eggnergyFilled += EnableFullEggnergy;
+    }
+
+    private void OnDestroy()
+    {
+        UserStats.eggnergyFilled -= EnableFullEggnergy;
     }
 
     public void EnableEggnergy()

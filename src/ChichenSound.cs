@@ -22,8 +22,8 @@ public class ChichenSound : MonoBehaviour
     private eSoundClips[] bigRunClips = new eSoundClips[]{ eSoundClips.Chichens_SFXv3_Chichen_phat_run1,eSoundClips.Chichens_SFXv3_Chichen_phat_run2};
 
     /// <summary>
-    /// The static timestamps survive scene loads, but timeSinceLevelLoad resets with them. After a
-    /// load, sounds can stay muted until the new level time passes the old stamp.
+    /// The static timestamps survive scene loads, but timeSinceLevelLoad resets with them, so each
+    /// new instance clears them when it wakes.
     /// </summary>
     private static float lastTinyIdleClip;
     private static float lastTinyRunClip;
@@ -39,6 +39,7 @@ public class ChichenSound : MonoBehaviour
         // The latest instance to wake replaces the previous one. The static players throw if no
         // instance has woken.
         instance = this;
+        lastTinyIdleClip = lastTinyRunClip = lastMediumIdleCLip = lastMediumRunClip = lasstBigIdleClip = lastBigRunClip = 0f;
     }
 
 

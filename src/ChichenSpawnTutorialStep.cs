@@ -33,6 +33,7 @@ public class ChichenSpawnTutorialStep : TutorialStep
 
     public override void Dectivate()
     {
+        UserStats.eggnergyChanged -= ChichenTaped;
         base.Dectivate();
         StopAllCoroutines();
     }

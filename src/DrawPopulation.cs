@@ -14,6 +14,13 @@ public class DrawPopulation : MonoBehaviour
         DrawPopulationOnLabel(0);
 	}
 
+    void OnDestroy()
+    {
+        WorldManager.levelChanged -= DrawPopulationOnLabel;
+        Garden.ChichenAdded -= DrawPopulationOnLabelGarden;
+        Garden.GardenChanged -= DrawPopulationOnLabelGarden;
+    }
+
     //This draw the population of the Home scene, on a specific world
     //That may not be the same world the user is
     public void DrawPopulationOnLabel(int value)

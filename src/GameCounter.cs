@@ -42,9 +42,13 @@ public class GameCounter : MonoBehaviour {
 
     private void Awake()
     {
-        // Subscribes in Awake with no matching unsubscribe, so the static event keeps a reference
-        // to this instance.
+        // Unsubscribed in OnDestroy, so the static event keeps no destroyed counter.
         ChichenLog.NewChichenUnlocked += NewChichenUnlocked;
+    }
+
+    private void OnDestroy()
+    {
+        ChichenLog.NewChichenUnlocked -= NewChichenUnlocked;
     }
 
     void CallChichenCount()

@@ -30,10 +30,10 @@ public class GameLabelTimer : MonoBehaviour
         if(endTime>UnbiasedTime.Instance.Now()){
             TimeSpan dif = endTime - UnbiasedTime.Instance.Now();
 
-            if(dif.Hours>0){
+            if(dif.TotalHours>=1){
                 label.color = Color.white;
-                // TimeSpan.Hours ignores whole days, so 25 hours left shows 1:00.
-                return dif.Hours.ToString()+":"+(dif.Minutes<=9 ? "0"+dif.Minutes : dif.Minutes.ToString());
+                // Whole hours, days included, so 25 hours left shows 25:00.
+                return ((int)dif.TotalHours).ToString()+":"+(dif.Minutes<=9 ? "0"+dif.Minutes : dif.Minutes.ToString());
             } else {
                 if(dif.Minutes>0){
                     label.color = Color.white;

@@ -6,10 +6,10 @@ public class GameParticlePlayer : MonoBehaviour
     public eGameParticle ParticleType;
 
     /// <summary>
-    /// Always spawns VaseExplode at this object's position; ParticleType has no effect here.
+    /// Spawns ParticleType at this object's position.
     /// </summary>
     public void CallParticle()
     {
-        GameParticleManager.instance.SpawnParticle(eGameParticle.VaseExplode, transform.position);
+        GameParticleManager.instance.SpawnParticle(ParticleType, transform.position);
     }
 }

@@ -27,11 +27,11 @@ public class ImageAlphaTweener : MonoBehaviour
     }
 
     /// <summary>
-    /// Checks only activeSelf; an inactive parent still makes StartCoroutine fail.
+    /// Plays only while active in the hierarchy, where StartCoroutine can run.
     /// </summary>
     public void PLayTween()
     {
-        if (this.gameObject.activeSelf)
+        if (this.gameObject.activeInHierarchy)
         {
             this.tweener.Play(this);
         }

@@ -33,6 +33,14 @@ public class ParticleManager : MonoBehaviour
         instance = this;
     }
 
+    void OnDestroy()
+    {
+        foreach (CurvedAnimation particle in eggnergyEmitters.Keys)
+        {
+            WorldSelector.NewWorldSelected -= particle.Interrupt;
+        }
+    }
+
     /// <summary>
     /// Currency particles come back to the pool on AnimationEnd.
     /// </summary>
@@ -46,7 +54,7 @@ public class ParticleManager : MonoBehaviour
 
     /// <summary>
     /// Energy particles come back on AnimationReset instead, and are interrupted when a new world
-    /// is chosen. They are never removed from the emitter map or the event.
+    /// is chosen. They stay in the emitter map, and on the event until this manager is destroyed.
     /// </summary>
     void CreateNewEggnergyObject()
     {

@@ -65,7 +65,7 @@ public class PlayerGameInput : MonoBehaviour {
 
       
         
-        CheckInteratableList();
+        CheckInteratableList(TouchPosition);
 
         // ChichenTaped is expected to be set during CallChichenInteraction; only then do the
         // stamina hit and the feedback run.
@@ -75,11 +75,10 @@ public class PlayerGameInput : MonoBehaviour {
         }
 	}
 
-    private void CheckInteratableList()
+    private void CheckInteratableList(Vector3 TouchPosition)
     {
-        // Uses the mouse position rather than the tap position, so it can differ from the touch
-        // that was passed in.
-        interactableTapList = Physics2D.OverlapCircleAll(Camera.main.ScreenToWorldPoint(Input.mousePosition), Radius, interactableMask);
+        // Checks at the tap's own position, like the creatures.
+        interactableTapList = Physics2D.OverlapCircleAll(TouchPosition, Radius, interactableMask);
         for (int i = 0; i < interactableTapList.Length; i++){
             interactableTapList[i].GetComponent<Tapper>().CallOnTap();
         }

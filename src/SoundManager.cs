@@ -115,7 +115,7 @@ public class SoundManager : MonoBehaviour
 
     /// <summary>
     /// Time.timeSinceLevelLoad of each group's last sound, used to throttle repeats; static, so
-    /// shared by all instances.
+    /// shared by all instances, and cleared when one starts, as the level time starts again.
     /// </summary>
     static float LastRandomStaminaTap;
     static float LastBarSound;
@@ -133,6 +133,7 @@ public class SoundManager : MonoBehaviour
         {
             instance = this;
         }
+        LastRandomStaminaTap = LastBarSound = LastMissedTapSound = LastCoinSound = LastTapCoinSound = LastGemSound = 0f;
 
         // Clips must be sized before anything indexes it, including SetAmbient from InitMusic
         // below.
@@ -151,6 +152,11 @@ public class SoundManager : MonoBehaviour
 
         InitMusic();
         WorldSelector.NewWorldSelected += SetAmbient;
+    }
+
+    void OnDestroy()
+    {
+        WorldSelector.NewWorldSelected -= SetAmbient;
     }
 
     public void InitMusic()

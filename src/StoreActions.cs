@@ -19,12 +19,15 @@ public class StoreActions : MonoBehaviour
 	{
 		if (instance == null)
 		{
+			// Only the singleton subscribes, so each purchase is handled once.
 			instance = this;
+			ZenmeNoManager.successCall += HandlePurchase;
 		}
+	}
 
-		// This subscribes on every Awake, including on a duplicate instance that did not become
-		// the singleton, so each live copy handles each purchase.
-		ZenmeNoManager.successCall += HandlePurchase;
+	private void OnDestroy()
+	{
+		ZenmeNoManager.successCall -= HandlePurchase;
 	}
 
 	private void HandlePurchase(Product product)

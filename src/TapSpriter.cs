@@ -31,6 +31,11 @@ public class TapSpriter : MonoBehaviour
         UserStats.eggnergyChanged += EggnergyChanged;
     }
 
+    private void OnDestroy()
+    {
+        UserStats.eggnergyChanged -= EggnergyChanged;
+    }
+
     void EggnergyChanged(int count)
     {
     }

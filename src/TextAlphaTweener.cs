@@ -18,8 +18,10 @@ public class TextAlphaTweener : MonoBehaviour {
             Initialized = true;
             this.tweener.UpdateVector += UpdateTransform;
         }
-        // Plays on every enable with no opt-out flag.
-        this.tweener.Play(this);
+        if (RunOnEnable)
+        {
+            this.tweener.Play(this);
+        }
     }
 
     void UpdateTransform(float value)

@@ -7,10 +7,17 @@ public class Tutorial_EggnergyFill : TutorialStep
     public override void Activate()
     {
         base.Activate();
-        // Subscribes on each activation; the handler unsubscribes itself so one fill advances the
-        // tutorial once.
+        // Subscribes once per activation; the handler, or leaving the step, unsubscribes it so
+        // one fill advances the tutorial once.
+        UserStats.eggnergyFilled -= EggnergyFilled;
         UserStats.eggnergyFilled += EggnergyFilled;
 
+    }
+
+    public override void Dectivate()
+    {
+        UserStats.eggnergyFilled -= EggnergyFilled;
+        base.Dectivate();
     }
 
     void EggnergyFilled(int count)

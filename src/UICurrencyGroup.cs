@@ -24,6 +24,12 @@ public class UICurrencyGroup : UIGroup {
 		Inventory.UpdateData ();
 	}
 
+	private void OnDestroy()
+	{
+		Inventory.CoinCountChanged -= UpdateCoins;
+		Inventory.GemCountChanged -= UpdateGems;
+	}
+
 	/// <summary>
 	/// Every change plays the bounce tween, including a redraw with an unchanged value.
 	/// </summary>

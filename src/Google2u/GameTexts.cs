@@ -97,9 +97,8 @@ No hay espacio."));
 			Rows.Add(new GameTextsRow("garden_full", @"Oh no!
 Your garden is full!", @"¡Oh no!
 Tu jardín está lleno."));
-			// The trailing space separates this text from whatever is appended after it. The
-			// Spanish text has none, so anything joined to it needs its own leading space.
-			Rows.Add(new GameTextsRow("garden_makespace", @"Make space for ", @"Haz espacio para"));
+			// Neither text ends in a space: whatever is appended after it brings its own.
+			Rows.Add(new GameTextsRow("garden_makespace", @"Make space for", @"Haz espacio para"));
 			Rows.Add(new GameTextsRow("share_message", @"Look at my cute new chichen! #Chichens @RensaVia www.studio.example/game/chichens/install", @"¡Mira mi lindo chichen nuevo! #Chichens @RensaVia www.studio.example/game/chichens/install"));
 			Rows.Add(new GameTextsRow("general_hatch", @"Hatch!", @"Abrir"));
 			Rows.Add(new GameTextsRow("chichenlog_party", @"Your pals!", @"Tus Amigos"));
