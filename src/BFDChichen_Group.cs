@@ -102,7 +102,7 @@ public class BFDChichen_Group : MonoBehaviour
 
         Dictionary<string, object> parameters = new Dictionary<string, object>();
         parameters.Add("name", name);
-        parameters.Add("coins", world);
+        parameters.Add("world", world);
         parameters.Add("id", data.UniqueId);
 
         UnityEngine.Analytics.Analytics.CustomEvent(chichenAnalyticsID, parameters);

@@ -109,8 +109,8 @@ public class ChichenCharSheet : UIGroup {
         OnReward = true;
         Garden.instance.DeleteChichenAtIndex(id, world);
 
-        // Ten particles each pay one coin on arrival, so AddReward pays Price - 9. The one coin
-        // short of Price is left as it stands.
+        // Nine particles each pay one coin on arrival and the tenth calls AddReward, which pays
+        // Price - 9, so the sale pays Price.
         ParticleManager.instance.SpawnBunch(10, sellButton.transform.position, ParticleManager.instance.ParticleSprites[0], ParticleManager.eParticleTarget.coins, .05f, AddReward, AddSingleCoin);
     }
 
@@ -122,7 +122,7 @@ public class ChichenCharSheet : UIGroup {
 
     public void AddReward()
     {
-        // For example, Price 50 gives 41 here plus 10 from particles, which makes 51.
+        // For example, Price 50 gives 41 here plus 9 from particles, which makes 50.
         Inventory.AddCoins(Price - 9);
         OnReward = false;
         DisableWorld();

@@ -60,17 +60,17 @@ public static class ChichenPool
 
     public static ChichenController GetChichenObject()
     {
+        // Skips entries whose objects have been destroyed; Unity's overloaded == reports them as
+        // null.
+        while (chichens.Count > 0 && chichens.Peek() == null)
+        {
+            chichens.Pop();
+        }
         if (chichens.Count == 0)
         {
             ChichenController instanstiated = GameObject.Instantiate(chichenPrefab);
             chichens.Push(instanstiated);
             chichenColliders.Add(instanstiated.GetComponent<Collider2D>(), instanstiated);
-        }
-        // Skips entries whose objects have been destroyed; Unity's overloaded == reports them as
-        // null.
-        while (chichens.Peek() == null)
-        {
-            chichens.Pop();
         }
         return chichens.Pop();
     }

@@ -42,6 +42,7 @@ public class EggSlotPurchaser : MonoBehaviour
     public void Trigger(int ID)
     {
         IDToPurchase = ID;
+        PurchasedCallBack = null;
         gameObject.SetActive(true);
     }
     
@@ -70,7 +71,8 @@ public class EggSlotPurchaser : MonoBehaviour
         }
         else
         {
-            // With too few gems the shop opens; the callback stays set for a later purchase.
+            // With too few gems the shop opens; the callback stays set until the purchaser is
+            // opened again.
             CanvasManager.instance.EnableShop();
             
         }

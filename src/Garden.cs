@@ -207,9 +207,9 @@ public class Garden : MonoBehaviour
 
         if (!PlayerPrefs.HasKey("GARDEN_CHICHEN_DESCRIPTION" + WorldManager.currentWorld + "_" + index))
         {
-            PlayerPrefs.SetInt("GARDEN_CHICHEN_DESCRIPTION" + WorldManager.currentWorld + "_" + index, UnityEngine.Random.Range(0, Google2u.Descriptions.Instance.rowNames.Length - 1));
-            PlayerPrefs.SetInt("GARDEN_CHICHEN_DESCRIPTION" + WorldManager.currentWorld + "_" + index + "_1", UnityEngine.Random.Range(0, Google2u.Descriptions.Instance.rowNames.Length - 1));
-            PlayerPrefs.SetInt("GARDEN_CHICHEN_DESCRIPTION" + WorldManager.currentWorld + "_" + index + "_2", UnityEngine.Random.Range(0, Google2u.Descriptions.Instance.rowNames.Length - 1));
+            PlayerPrefs.SetInt("GARDEN_CHICHEN_DESCRIPTION" + WorldManager.currentWorld + "_" + index, UnityEngine.Random.Range(0, Google2u.Descriptions.Instance.rowNames.Length));
+            PlayerPrefs.SetInt("GARDEN_CHICHEN_DESCRIPTION" + WorldManager.currentWorld + "_" + index + "_1", UnityEngine.Random.Range(0, Google2u.Descriptions.Instance.rowNames.Length));
+            PlayerPrefs.SetInt("GARDEN_CHICHEN_DESCRIPTION" + WorldManager.currentWorld + "_" + index + "_2", UnityEngine.Random.Range(0, Google2u.Descriptions.Instance.rowNames.Length));
         }
       
         spawnedChichen.transform.localScale = Vector3.one * PlayerPrefs.GetFloat("GARDEN_CHICHEN_SCALE_NAME_" + WorldManager.currentWorld + "_" + index);
@@ -424,16 +424,16 @@ public class Garden : MonoBehaviour
     {
         int[] Descriptions = new int[3];
 
-        Descriptions[0] = UnityEngine.Random.Range(0, Google2u.Descriptions.Instance.rowNames.Length - 1);
-        Descriptions[1] = UnityEngine.Random.Range(0, Google2u.Descriptions.Instance.rowNames.Length - 1);
+        Descriptions[0] = UnityEngine.Random.Range(0, Google2u.Descriptions.Instance.rowNames.Length);
+        Descriptions[1] = UnityEngine.Random.Range(0, Google2u.Descriptions.Instance.rowNames.Length);
 
         while (Descriptions[0] == Descriptions[1])
-            Descriptions[1] = UnityEngine.Random.Range(0, Google2u.Descriptions.Instance.rowNames.Length - 1);
+            Descriptions[1] = UnityEngine.Random.Range(0, Google2u.Descriptions.Instance.rowNames.Length);
 
-        Descriptions[2] = UnityEngine.Random.Range(0, Google2u.Descriptions.Instance.rowNames.Length - 1);
+        Descriptions[2] = UnityEngine.Random.Range(0, Google2u.Descriptions.Instance.rowNames.Length);
 
         while (Descriptions[0] == Descriptions[2] || Descriptions[1] == Descriptions[2])
-            Descriptions[2] = UnityEngine.Random.Range(0, Google2u.Descriptions.Instance.rowNames.Length - 1);
+            Descriptions[2] = UnityEngine.Random.Range(0, Google2u.Descriptions.Instance.rowNames.Length);
 
         return Descriptions;
     }
@@ -513,6 +513,7 @@ public class Garden : MonoBehaviour
 
                 // Save the given Chichen, this will override the data on the chichen just deleted (our actual Chichen by now)
                 SaveChichenData(i - 1, PartySelector.GetPalChichenType(i, world), PalsWindow.GetPalChichenNameRaw(i, world), PalsWindow.GetPalWeigthRaw(i, world), Descriptions, world);
+                PlayerPrefs.SetInt("FeedProgress_" + world + "_" + (i - 1), Feeder.instance.GetChichenFeedProgress(i, world));
 
                 // Move the corresponding pal custon name to the lower position
                 PalsWindow.SetCustomName(i - 1, world, PalsWindow.GetPalChichenName(i, world));
@@ -527,6 +528,11 @@ public class Garden : MonoBehaviour
                     Feeder.instance.ClearChichenFeedProgress(i, world);
                 }
             }
+        }
+        else
+        {
+            DeleteDataAtIndex(Index, world);
+            Feeder.instance.ClearChichenFeedProgress(Index, world);
         }
 
         WorldManager.SetWorldPopulation(world, population - 1);

@@ -28,6 +28,11 @@ public class Gold : Dropeable
             
     }
 
+    private void OnDisable()
+    {
+        Garden.GardenClosed -= Despawn;
+    }
+
     public override void OnDrop()
     {
         // Random.Range with ints excludes the max, so the quantity is 1 to 4.
@@ -47,11 +52,11 @@ public class Gold : Dropeable
         {
             if (goldAction == null)
             {
-                goldAction = AddGold;
+                goldAction = AddGem;
             }
         }
 
-        // The coins are added by goldAction, passed as the particle's callback.
+        // The coins or the gem are added by goldAction, passed as the particle's callback.
         ParticleManager.instance.SpawnParticle(transform.position, ParticleManager.instance.ParticleSprites[0], ParticleManager.eParticleTarget.coins, goldAction);
         GameEmmiterController.instance.EmmitAtPosition(eEmitterType.GoldTap, transform.position);
         SoundManager.PlayRandomCoinSound();

@@ -48,9 +48,7 @@ public static class UserStats
                 if (PlayerPrefs.GetInt("EGGENRGY_TRAVEL_COUNT_" + WorldManager.currentWorld) < 1)
                 {
                     PlayerPrefs.SetInt("EGGENRGY_TRAVEL_COUNT_" + WorldManager.currentWorld, 1);
-                    // Returns 2 on the read that seeds 1, so the first read and later reads
-                    // differ.
-                    return 2;
+                    return 1;
                 }
                 else
                 {

@@ -31,14 +31,15 @@ public class WorldData : ScriptableObject {
 
 	/// <summary>
 	/// Draws from every creature on the level, locked or not. The unlocked list only gains entries,
-	/// while the locked list gets duplicates on every call.
+	/// and the locked list holds each creature still locked once.
 	/// </summary>
 	public ChichenRawData getRandomChichenData(){
 		for(int i = 0; i < chichensOnLevel.Count; i++){
 			if(ChichenLog.isChichenUnlocked(chichensOnLevel[i].UniqueId)){
 				if(!unlockedChichens.Contains(chichensOnLevel[i]))
 					unlockedChichens.Add(chichensOnLevel[i]);
-			} else {
+				lockedChichens.Remove(chichensOnLevel[i]);
+			} else if(!lockedChichens.Contains(chichensOnLevel[i])) {
 				lockedChichens.Add(chichensOnLevel[i]);
 			}
 		}
@@ -63,7 +64,8 @@ public class WorldData : ScriptableObject {
 			if(ChichenLog.isChichenUnlocked(chichensOnLevel[i].UniqueId)){
 				if(!unlockedChichens.Contains(chichensOnLevel[i]))
 					unlockedChichens.Add(chichensOnLevel[i]);
-			} else {
+				lockedChichens.Remove(chichensOnLevel[i]);
+			} else if(!lockedChichens.Contains(chichensOnLevel[i])) {
 				lockedChichens.Add(chichensOnLevel[i]);
 			}
 		}

@@ -67,11 +67,11 @@ public static class WorldManager
 
     /// <summary>
     /// Shares one slot: each call unloads the asset from the previous call, so keep the result only
-    /// until the next call.
+    /// until the next call. The current world's asset, which currentWorldData holds, stays loaded.
     /// </summary>
     public static WorldData GetWorldData(eWorlds WorldToLoad)
     {
-        if (_LoadedData != null)
+        if (_LoadedData != null && _LoadedData != _currentWorldData)
         {
             Resources.UnloadAsset(_LoadedData);
         }
@@ -171,7 +171,7 @@ public static class WorldManager
     public static bool isWorldFinished(eWorlds world)
     {
         // Goes through GetWorldData, so it unloads any asset an earlier GetWorldData call
-        // returned.
+        // returned, unless it is the current world's.
         WorldData data = WorldManager.GetWorldData(world);
         // Starts at 1, so the first chicken of a level never counts toward finishing.
         for (int i = 1; i < data.chichensOnLevel.Count; i++)

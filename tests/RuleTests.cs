@@ -72,8 +72,8 @@ public class UserStatsRuleTests
 	public void TheLimitFollowsEachWorldsEggCount()
 	{
 		TestGame.Fresh();
-		// Forest: the first read seeds count 1 but reads as 2; later reads use 1.
-		Assert.Equal(25, UserStats.GetLimitEggnergy());
+		// Forest: the first read seeds count 1 and reads it, as later reads do.
+		Assert.Equal(20, UserStats.GetLimitEggnergy());
 		Assert.Equal(20, UserStats.GetLimitEggnergy());
 		UserStats.AddEggnergyCount(eWorlds.Forest);
 		UserStats.AddEggnergyCount(eWorlds.Forest);
