@@ -20,8 +20,9 @@ public static class AndroidBackButtonState
 		}
 
 		Debug.Log(elementStack.Count);
-		// Skips entries whose GameObject is not active, for example ones hidden while not on top.
-		while (elementStack.Count > 0 && !elementStack.Peek().gameObject.activeSelf)
+		// Skips entries whose GameObject is not active in the hierarchy, for example ones hidden
+		// (or under a parent hidden) while not on top.
+		while (elementStack.Count > 0 && !elementStack.Peek().gameObject.activeInHierarchy)
 		{
 			elementStack.Pop();
 		}

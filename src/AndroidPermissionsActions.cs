@@ -10,11 +10,15 @@ public class AndroidPermissionsActions : MonoBehaviour
 	{
 		if (instance == null)
 		{
+			// Only the stored instance subscribes, so each result is checked once.
 			instance = this;
+			PermissionsManager.ActionPermissionsRequestCompleted += HandleActionPermissionsRequestCompleted;
 		}
+	}
 
-		// This subscribes on every Awake, including on duplicates.
-		PermissionsManager.ActionPermissionsRequestCompleted += HandleActionPermissionsRequestCompleted;
+	void OnDestroy()
+	{
+		PermissionsManager.ActionPermissionsRequestCompleted -= HandleActionPermissionsRequestCompleted;
 	}
 
 	void HandleActionPermissionsRequestCompleted(AN_GrantPermissionsResult res)

@@ -12,14 +12,20 @@ public class AndroidPermissionsComponent : MonoBehaviour
 	{
 		if (runOnPermission)
 		{
-			// Each component listens for only one outcome, chosen once in Awake. It never
-			// unsubscribes.
+			// Each component listens for only one outcome, chosen once in Awake, until it is
+			// destroyed.
 			AndroidPermissionsState.AndroidPermissionGrantedEvent += HandlePermission;
 		}
 		else
 		{
 			AndroidPermissionsState.AndroidPermissionNotGrantedEvent += HandlePermission;
 		}
+	}
+
+	void OnDestroy()
+	{
+		AndroidPermissionsState.AndroidPermissionGrantedEvent -= HandlePermission;
+		AndroidPermissionsState.AndroidPermissionNotGrantedEvent -= HandlePermission;
 	}
 
 	public void HandlePermission(AN_Permission permission)

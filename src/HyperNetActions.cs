@@ -12,11 +12,15 @@ public class HyperNetActions : MonoBehaviour
 	{
 		if(instance == null)
 		{
-			// Only the first instance is stored, but every instance subscribes HandleReward.
+			// Only the stored instance subscribes HandleReward, so a reward is granted once.
 			instance = this;
+			NetState.SuccesfullPromoEvent += HandleReward;
 		}
-		
-		NetState.SuccesfullPromoEvent += HandleReward;
+	}
+
+	void OnDestroy()
+	{
+		NetState.SuccesfullPromoEvent -= HandleReward;
 	}
 	
 	public void HandleReward(Reward reward)

@@ -23,6 +23,11 @@ public class NotificationsDebugText : MonoBehaviour
 		NotificationsState.activeNotificationChangedEvent += HandleNotification;
 	}
 
+	void OnDestroy()
+	{
+		NotificationsState.activeNotificationChangedEvent -= HandleNotification;
+	}
+
 	void OnEnable()
 	{
 		// Refreshes on each enable, because changes can happen while the component is disabled.

@@ -132,9 +132,8 @@ public static class NotificationsState
 	}
 
 	/// <summary>
-	/// The int argument is not used; the delay always comes from activeNotification.date, so an
-	/// active notification must already exist. The call goes to Android with id 0 and then stores
-	/// id 0.
+	/// Schedules `time` seconds ahead. The call goes to Android with id 0 and then stores id 0,
+	/// keeping the active reminder's date, or the scheduled date when none is active.
 	/// </summary>
 	public static int ScheduleNotification(string title, string content, int time)
 	{
@@ -142,9 +141,9 @@ public static class NotificationsState
 		{
 			return -1;
 		}
-		AndroidNotificationBuilder androidNotificationBuilder = new AndroidNotificationBuilder(0, title, content, (int)(activeNotification.date - UnbiasedTime.Instance.Now()).TotalSeconds);
+		AndroidNotificationBuilder androidNotificationBuilder = new AndroidNotificationBuilder(0, title, content, time);
 		Singleton<AndroidNotificationManager>.Instance.ScheduleLocalNotification(androidNotificationBuilder);
-		activeNotification = new GameNotification(0, activeNotification.date);
+		activeNotification = new GameNotification(0, activeNotification != null ? activeNotification.date : UnbiasedTime.Instance.Now().AddSeconds(time));
 		return 0;
 	}
 

@@ -12,13 +12,21 @@ public class SocialShareActions : MonoBehaviour
     bool askingPermission;
 
     /// <summary>
-    /// Only the first instance becomes `instance`, but every instance subscribes ShareMedia to
-    /// permission grants.
+    /// Only the first instance becomes `instance` and subscribes ShareMedia to permission grants.
     /// </summary>
     void Awake()
     {
-        if (instance == null) instance = this;
-        AndroidPermissionsState.AndroidPermissionGrantedEvent += ShareMedia;
+        if (instance == null)
+        {
+            instance = this;
+            AndroidPermissionsState.AndroidPermissionGrantedEvent += ShareMedia;
+        }
+    }
+
+    void OnDestroy()
+    {
+        AndroidPermissionsState.AndroidPermissionGrantedEvent -= ShareMedia;
+        AndroidPermissionsState.AndroidPermissionNotGrantedEvent -= EnablePermissionPopUp;
     }
 
     public GameObject[] DisableShareObjects;
@@ -39,8 +47,8 @@ public class SocialShareActions : MonoBehaviour
         messageHolder = message;
         textureHolder = texture;
 
-        // Subscribed on every call; the handler removes itself only when the not-granted event
-        // fires.
+        // Subscribed once at a time; the handler removes itself when the not-granted event fires.
+        AndroidPermissionsState.AndroidPermissionNotGrantedEvent -= EnablePermissionPopUp;
         AndroidPermissionsState.AndroidPermissionNotGrantedEvent += EnablePermissionPopUp;
 
         bool hasPermission = PermissionsManager.IsPermissionGranted(AN_Permission.WRITE_EXTERNAL_STORAGE);

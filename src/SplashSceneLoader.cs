@@ -79,7 +79,7 @@ public class SplashSceneLoader : MonoBehaviour {
             progressBar.fillAmount = op.progress;
             yield return null;
         }
-		if ( GameTitleDuration - Time.timeSinceLevelLoad < 1 )
+		if ( Time.timeSinceLevelLoad - GameTitleDuration < 1 )
 		{
 			yield return new WaitForSeconds(0.6f);
 		}
@@ -87,7 +87,7 @@ public class SplashSceneLoader : MonoBehaviour {
 		op.allowSceneActivation = true;
         Analytics.CustomEvent("Step_0");
 
-        while (op.allowSceneActivation == false)
+        while (!op.isDone)
         {
             progressBar.fillAmount = op.progress;
             yield return null;
@@ -95,8 +95,8 @@ public class SplashSceneLoader : MonoBehaviour {
 
         progressBar.fillAmount = 1;
 
-        // Waits one frame so the activated scene is available as scene index 1 before objects move
-        // into it.
+        // Waits one more frame after the activated scene is loaded as scene index 1, before objects
+        // move into it.
         yield return null;
 
         GameObject[] trashObjects = SceneManager.GetActiveScene().GetRootGameObjects();
