@@ -95,6 +95,12 @@ public class JobTestsA
 		Assert.True(seen.SetEquals(new[] { eChichenAction.Walk, eChichenAction.Eat, eChichenAction.Idle }));
 		for (int i = 0; i < start.Length; i++)
 			Assert.NotEqual(start[i], g.spawnedChichensList[i].transform.position);
+
+		// The scene loaded again (debug tools opened first): the pals come back although the pool
+		// holds only destroyed chichens.
+		TestGame.Do("click MenuButton", "click SettingsButton", "click DebugButton");
+		TestGame.ReloadGarden();
+		Assert.Equal(new[] { 1, 2, 0 }, Garden.instance.spawnedChichensList.Select(c => c.data.UniqueId));
 	}
 
 	[Fact]
@@ -287,15 +293,29 @@ public class JobTestsA
 		Assert.Equal(300, Inventory.GetCoinCount());
 		Assert.Equal("2", Label("GemsLabel"));
 
-		// A dropped coin is held inside the screen's edge, tapped and collected.
+		// A dropped coin is held inside the screen's edge, tapped and collected, and not collected
+		// again when the garden closes.
 		DropsManager.instance.SpawnGold(new Vector3(2.9f, 0f, 0f), 4);
-		Assert.Equal(2.4f, TestGame.Find("GoldCoin(Clone)").transform.position.x);
+		Gold coin = TestGame.Find("GoldCoin(Clone)").GetComponent<Gold>();
+		Assert.Equal(2.4f, coin.transform.position.x);
+		int collected = 0;
+		coin.Tapped.AddListener(() => collected++);
 		TestGame.Do("click BankCloseButton", "tap GoldCoin(Clone)", "wait 2");
 		Assert.Null(TestGame.Find("GoldCoin(Clone)"));
 		Assert.Equal("304", Label("CoinsLabel"));
+		Garden.instance.LoadChichenGarden(Forest);
+		Assert.Equal(1, collected);
+
+		// A drop that is not gold pays one gem.
+		PoolObject drop = DropsManager.instance.coinPools.CreateNewPoolObject();
+		drop.GetComponent<Gold>().isGold = false;
+		drop.EnableAtPosition(new Vector3(1f, 1f, 0f));
+		TestGame.Do("tap GoldCoin(Clone)", "wait 2");
+		Assert.Equal("304", Label("CoinsLabel"));
+		Assert.Equal("3", Label("GemsLabel"));
 
 		TestGame.Relaunch();
 		Assert.Equal("304", Label("CoinsLabel"));
-		Assert.Equal("2", Label("GemsLabel"));
+		Assert.Equal("3", Label("GemsLabel"));
 	}
 }

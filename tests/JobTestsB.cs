@@ -85,7 +85,7 @@ public class JobTestsB
 	[Fact]
 	public void Job12_PartyShowsPalsAndTheSheetRenamesAndSells()
 	{
-		RuleGame.Returning(("POPULATION_Caves", 2), ("GARDEN_CHICHEN_Caves_0", 3), ("GARDEN_CHICHEN_Caves_1", 5), ("GARDEN_CHICHEN_NAME_Caves_1", 7));
+		RuleGame.Returning(("POPULATION_Caves", 2), ("GARDEN_CHICHEN_Caves_0", 3), ("GARDEN_CHICHEN_Caves_1", 5), ("GARDEN_CHICHEN_NAME_Caves_1", 7), ("FeedProgress_Caves_1", 4));
 		ChichenRawData rare = WorldManager.currentWorldData.chichensOnLevel[2];
 		Garden.instance.TryAddChichen(rare, eWorlds.Forest, 0.63f);
 		TestGame.Do("click MenuButton", "click PartyButton");
@@ -97,11 +97,12 @@ public class JobTestsB
 		Assert.Equal("Caves", Label("PartyWorldLabel"));
 		Assert.True(Shown("PartyEmpty2"));
 
-		// Another world's pal sold: its later pals move down as they were; the garden's stay.
+		// Another world's pal sold: its later pals move down as they were, feeding included; the garden's stay.
 		string[] later = { Art("PartyPalImage1"), Label("PartyPalName1"), Label("PartyPalWeight1"), Label("PartyPalPrice1") };
 		TestGame.Do("click PartyPal0", "click SheetSellButton", "click ConfirmYesButton", "wait 3", "click PartyNextWorldButton");
 		Assert.Equal(later, new[] { Art("PartyPalImage0"), Label("PartyPalName0"), Label("PartyPalWeight0"), Label("PartyPalPrice0") });
 		Assert.True(Shown("PartyEmpty1"));
+		Assert.Equal(4, Feeder.instance.GetChichenFeedProgress(0, eWorlds.Caves));
 		Assert.Equal(2, Garden.instance.spawnedChichens.Count);
 		int coins = Inventory.GetCoinCount();
 		TestGame.Do("click PartyPreviousWorldButton", "click PartyPal1");

@@ -63,10 +63,10 @@ public class JobTestsC
 		Assert.Null(TestGame.Find("RateWindow"));
 		Assert.NotNull(TestGame.Find("Settings"));
 
-		TestGame.Do("back");
+		// Under it, the reveal of the garden's first chichen (shown at launch), closed by its arrow while
+		// buried: back closes the settings and then skips it.
+		TestGame.Do("click BFDExitArrow", "back");
 		Assert.Null(TestGame.Find("Settings"));
-		// Under it, the reveal of the garden's first chichen (shown at launch).
-		TestGame.Do("back");
 		Assert.Null(TestGame.Find("BFDGroup"));
 		Assert.Null(AndroidDialog.Open);
 
@@ -79,7 +79,9 @@ public class JobTestsC
 	[Fact]
 	public void Job19_Share()
 	{
+		// After the scene is loaded again, so a grant reaching an old handler would pay twice.
 		ReturningWithEgg(-1);
+		TestGame.ReloadGarden();
 		TestGame.Do("click EggSlot0", "click BFDShareButton");
 		Assert.Equal(new[] { AN_Permission.WRITE_EXTERNAL_STORAGE }, PermissionsManager.Pending);
 		int coins = Inventory.GetCoinCount();
@@ -112,6 +114,7 @@ public class JobTestsC
 		{
 			Environment.SetEnvironmentVariable("WWW_BASE", "http://127.0.0.1:" + port);
 			RuleGame.Returning();
+			TestGame.ReloadGarden();   // a reward reaching an old handler would be paid twice
 			int coins = Inventory.GetCoinCount(), gems = Inventory.GetGemCount();
 			TestGame.Do("click MenuButton", "click SettingsButton", "type PromoCodeInput Spring Gift");
 			Assert.Equal(coins + 120, Inventory.GetCoinCount());

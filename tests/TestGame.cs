@@ -7,6 +7,7 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using UnityEngine;
+using UnityEngine.SceneManagement;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -68,6 +69,22 @@ public static class TestGame
 			Assert.False(output.ToString().Contains("error:"), line + ": " + output);
 			Host.Run(Program.StepSeconds);
 		}
+	}
+
+	/// <summary>
+	/// The garden scene loaded again, as Unity reloads a scene (its objects destroyed, then built anew);
+	/// fails when a static event of the game or a stand-in still holds a destroyed object's handler.
+	/// </summary>
+	public static void ReloadGarden()
+	{
+		SceneManager.LoadScene(1);
+		Host.Run(3f);
+		foreach (Assembly assembly in new[] { typeof(Garden).Assembly, typeof(RensaVia.NetPromo.NetState).Assembly })
+			foreach (Type type in assembly.GetTypes().Where(t => !t.ContainsGenericParameters))
+				foreach (FieldInfo field in type.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
+					if (field.GetValue(null) is Delegate handlers)
+						foreach (Delegate handler in handlers.GetInvocationList())
+							Assert.False(handler.Target is UnityEngine.Object target && !target, type.Name + "." + field.Name + " keeps a destroyed " + handler.Method.DeclaringType.Name);
 	}
 
 	/// <summary>The notifications handed to Android and not yet cancelled.</summary>
