@@ -79,7 +79,7 @@ public class JobTestsC
 	[Fact]
 	public void Job19_Share()
 	{
-		// After the scene is loaded again, so a grant reaching an old handler would pay twice.
+		// Run after a scene reload: a grant reaching an old handler would pay twice.
 		ReturningWithEgg(-1);
 		TestGame.ReloadGarden();
 		TestGame.Do("click EggSlot0", "click BFDShareButton");
