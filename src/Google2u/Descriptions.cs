@@ -130,9 +130,9 @@ namespace Google2u
 			switch (colID)
 			{
 
-				case "EN" : retVal = ((object)_EN).ToString();
+				case "EN" : retVal = _EN.ToString();
 					break;
-				case "ESP" : retVal = ((object)_ESP).ToString();
+				case "ESP" : retVal = _ESP.ToString();
 					break;
 			}
 			return retVal;

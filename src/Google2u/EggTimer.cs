@@ -127,9 +127,9 @@ namespace Google2u
 			switch (colID)
 			{
 
-				case "TimeType" : retVal = ((object)_TimeType).ToString();
+				case "TimeType" : retVal = _TimeType.ToString();
 					break;
-				case "Delay" : retVal = ((object)_Delay).ToString();
+				case "Delay" : retVal = _Delay.ToString();
 					break;
 			}
 			return retVal;

@@ -129,7 +129,7 @@ namespace Google2u
 			switch (colID)
 			{
 
-				case "EGGNERGY_FILL_VALUE" : retVal = ((object)_EGGNERGY_FILL_VALUE).ToString();
+				case "EGGNERGY_FILL_VALUE" : retVal = _EGGNERGY_FILL_VALUE.ToString();
 					break;
 			}
 			return retVal;

@@ -152,13 +152,13 @@ namespace Google2u
 			switch (colID)
 			{
 
-				case "minScale" : retVal = ((object)_minScale).ToString();
+				case "minScale" : retVal = _minScale.ToString();
 					break;
-				case "maxScale" : retVal = ((object)_maxScale).ToString();
+				case "maxScale" : retVal = _maxScale.ToString();
 					break;
-				case "minWeight" : retVal = ((object)_minWeight).ToString();
+				case "minWeight" : retVal = _minWeight.ToString();
 					break;
-				case "maxWeight" : retVal = ((object)_maxWeight).ToString();
+				case "maxWeight" : retVal = _maxWeight.ToString();
 					break;
 			}
 			return retVal;

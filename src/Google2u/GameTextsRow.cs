@@ -48,9 +48,9 @@ namespace Google2u
 			switch (colID)
 			{
 
-				case "EN" : retVal = ((object)_EN).ToString();
+				case "EN" : retVal = _EN.ToString();
 					break;
-				case "SP" : retVal = ((object)_SP).ToString();
+				case "SP" : retVal = _SP.ToString();
 					break;
 			}
 			return retVal;

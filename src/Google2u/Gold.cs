@@ -217,23 +217,22 @@ namespace Google2u
 		}
 
 		/// <summary>
-		/// Column order is Room1..Room5 at 0..4. Boxing to object and calling ToString formats the
-		/// int with the current culture.
+		/// Column order is Room1..Room5 at 0..4. ToString formats the int with the current culture.
 		/// </summary>
 		public string GetStringDataByIndex(int index) { 
 			string retVal = string.Empty;
 			switch (index)
 			{
 
-				case 0 : retVal = ((object)_Room1).ToString();
+				case 0 : retVal = _Room1.ToString();
 					break;
-				case 1 : retVal = ((object)_Room2).ToString();
+				case 1 : retVal = _Room2.ToString();
 					break;
-				case 2 : retVal = ((object)_Room3).ToString();
+				case 2 : retVal = _Room3.ToString();
 					break;
-				case 3 : retVal = ((object)_Room4).ToString();
+				case 3 : retVal = _Room4.ToString();
 					break;
-				case 4 : retVal = ((object)_Room5).ToString();
+				case 4 : retVal = _Room5.ToString();
 					break;
 			}
 			return retVal;
@@ -248,15 +247,15 @@ namespace Google2u
 			switch (colID)
 			{
 
-				case "Room1" : retVal = ((object)_Room1).ToString();
+				case "Room1" : retVal = _Room1.ToString();
 					break;
-				case "Room2" : retVal = ((object)_Room2).ToString();
+				case "Room2" : retVal = _Room2.ToString();
 					break;
-				case "Room3" : retVal = ((object)_Room3).ToString();
+				case "Room3" : retVal = _Room3.ToString();
 					break;
-				case "Room4" : retVal = ((object)_Room4).ToString();
+				case "Room4" : retVal = _Room4.ToString();
 					break;
-				case "Room5" : retVal = ((object)_Room5).ToString();
+				case "Room5" : retVal = _Room5.ToString();
 					break;
 			}
 			return retVal;
@@ -269,11 +268,11 @@ namespace Google2u
 		{
 			string retVal = string.Empty;
 
-			retVal += "{Room1 : " + ((object)_Room1).ToString() + "} ";
-			retVal += "{Room2 : " + ((object)_Room2).ToString() + "} ";
-			retVal += "{Room3 : " + ((object)_Room3).ToString() + "} ";
-			retVal += "{Room4 : " + ((object)_Room4).ToString() + "} ";
-			retVal += "{Room5 : " + ((object)_Room5).ToString() + "} ";
+			retVal += "{Room1 : " + _Room1.ToString() + "} ";
+			retVal += "{Room2 : " + _Room2.ToString() + "} ";
+			retVal += "{Room3 : " + _Room3.ToString() + "} ";
+			retVal += "{Room4 : " + _Room4.ToString() + "} ";
+			retVal += "{Room5 : " + _Room5.ToString() + "} ";
 			return retVal;
 		}
 		#endregion

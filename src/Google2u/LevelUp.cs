@@ -81,7 +81,7 @@ namespace Google2u
             IGoogle2uRow foundRow = null;
             try{ foundRow = 
                         Rows[(int)Enum.Parse(typeof(rowIds), in_RowString) ]; 
-            } catch(ArgumentException e){ 
+            } catch(ArgumentException){ 
     
                 Debug.LogError(in_RowString + " is not a member of the rowIds enumeration.");
             }
@@ -115,7 +115,7 @@ namespace Google2u
             LevelUpRow foundRow = null;
             try{ foundRow = 
                         Rows[(int)Enum.Parse(typeof(rowIds), in_RowString) ]; 
-            } catch(ArgumentException e){ 
+            } catch(ArgumentException){ 
     
                 Debug.LogError(in_RowString + " is not a member of the rowIds enumeration.");
             }

@@ -84,13 +84,13 @@ namespace Google2u
 			switch (index)
 			{
 
-				case 0 : retVal = ((object)_Stamina).ToString();
+				case 0 : retVal = _Stamina.ToString();
 					break;
-				case 1 : retVal = ((object)_Strength).ToString();
+				case 1 : retVal = _Strength.ToString();
 					break;
-				case 2 : retVal = ((object)_Stamina_Price).ToString();
+				case 2 : retVal = _Stamina_Price.ToString();
 					break;
-				case 3 : retVal = ((object)_Currency).ToString();
+				case 3 : retVal = _Currency.ToString();
 					break;
 			}
 			return retVal;
@@ -105,13 +105,13 @@ namespace Google2u
 			switch (colID)
 			{
 
-				case "Stamina" : retVal = ((object)_Stamina).ToString();
+				case "Stamina" : retVal = _Stamina.ToString();
 					break;
-				case "Strength" : retVal = ((object)_Strength).ToString();
+				case "Strength" : retVal = _Strength.ToString();
 					break;
-				case "Stamina_Price" : retVal = ((object)_Stamina_Price).ToString();
+				case "Stamina_Price" : retVal = _Stamina_Price.ToString();
 					break;
-				case "Currency" : retVal = ((object)_Currency).ToString();
+				case "Currency" : retVal = _Currency.ToString();
 					break;
 			}
 			return retVal;
@@ -121,10 +121,10 @@ namespace Google2u
 		{
 			string retVal = string.Empty;
 
-			retVal += "{Stamina : " + ((object)_Stamina).ToString() + "} ";
-			retVal += "{Strength : " + ((object)_Strength).ToString() + "} ";
-			retVal += "{Stamina_Price : " + ((object)_Stamina_Price).ToString() + "} ";
-			retVal += "{Currency : " + ((object)_Currency).ToString() + "} ";
+			retVal += "{Stamina : " + _Stamina.ToString() + "} ";
+			retVal += "{Strength : " + _Strength.ToString() + "} ";
+			retVal += "{Stamina_Price : " + _Stamina_Price.ToString() + "} ";
+			retVal += "{Currency : " + _Currency.ToString() + "} ";
 			return retVal;
 		}
 		#endregion

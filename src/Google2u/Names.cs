@@ -353,7 +353,7 @@ namespace Google2u
             IGoogle2uRow foundRow = null;
             try{ foundRow = 
                         Rows[(int)Enum.Parse(typeof(rowIds), in_RowString) ]; 
-            } catch(ArgumentException e){ 
+            } catch(ArgumentException){ 
     
                 Debug.LogError(in_RowString + " is not a member of the rowIds enumeration.");
             }
@@ -391,7 +391,7 @@ namespace Google2u
             NamesRow foundRow = null;
             try{ foundRow = 
                         Rows[(int)Enum.Parse(typeof(rowIds), in_RowString) ]; 
-            } catch(ArgumentException e){ 
+            } catch(ArgumentException){ 
     
                 Debug.LogError(in_RowString + " is not a member of the rowIds enumeration.");
             }

@@ -72,8 +72,7 @@ public sealed class Stamina: IGoogle2uDB
 		// Enum.Parse is case-sensitive and also accepts numeric text, so "2" gives Floor_3. A null
 		// string, an unknown name, or a number past the list all end in an ArgumentException
 		// subtype, which is logged and returns null.
-		rowIds in_RowID = (rowIds) Enum.Parse(typeof(rowIds), in_RowString);
-        ret_row = Rows[(int)in_RowID];
+        ret_row = Rows[(int)Enum.Parse(typeof(rowIds), in_RowString)];
 		}catch (ArgumentException ) {
 			UnityEngine.Debug.LogError(in_RowString + " is not a member of the rowIds enumeration.");
 		}
@@ -88,8 +87,8 @@ public sealed class Stamina: IGoogle2uDB
         // The cast makes the enum value the position in Rows. A value that is not defined in
         // rowIds is still used directly as that position.
         ret_row = Rows[(int)in_RowID];
-		}catch (KeyNotFoundException execptionRF) {
-			UnityEngine.Debug.LogError(in_RowID + " not found: " + execptionRF.Message);
+		}catch (KeyNotFoundException e) {
+			UnityEngine.Debug.LogError(in_RowID + " not found: " + e.Message);
 		}
         return ret_row;
     }	
@@ -99,8 +98,8 @@ public sealed class Stamina: IGoogle2uDB
 		StaminaRow ret_row = null;
 		try{
         ret_row = Rows[(int)in_RowID];
-		}catch (KeyNotFoundException execptionRF) {
-			UnityEngine.Debug.LogError(in_RowID + " not found: " + execptionRF.Message);
+		}catch (KeyNotFoundException e) {
+			UnityEngine.Debug.LogError(in_RowID + " not found: " + e.Message);
 		}
         return ret_row;
     }
@@ -113,8 +112,7 @@ public sealed class Stamina: IGoogle2uDB
     {
         StaminaRow ret_row = null;
         try{
-		rowIds in_RowID = (rowIds) Enum.Parse(typeof(rowIds), in_RowString);
-        ret_row = Rows[(int)in_RowID];
+        ret_row = Rows[(int)Enum.Parse(typeof(rowIds), in_RowString)];
 		}catch (ArgumentException ) {
 			UnityEngine.Debug.LogError(in_RowString + " is not a member of the rowIds enumeration.");
 		}

@@ -165,8 +165,8 @@ namespace Google2u{
 			IGoogle2uRow ret = null;
 			try{
 	            ret = this.Rows[(int)in_RowID];
-			}catch(System.Collections.Generic.KeyNotFoundException message){
-	         	UnityEngine.Debug.LogError(in_RowID+" not found: "+message.Message);
+			}catch(System.Collections.Generic.KeyNotFoundException e){
+	         	UnityEngine.Debug.LogError(in_RowID+" not found: "+e.Message);
 			}
 	       return ret;
 	    }
@@ -174,8 +174,8 @@ namespace Google2u{
 			WeaponsRow ret = null;
 			try{
 	            ret = this.Rows[(int)in_RowID];
-			}catch(System.Collections.Generic.KeyNotFoundException message){
-	         	UnityEngine.Debug.LogError(in_RowID+" not found: "+message.Message);
+			}catch(System.Collections.Generic.KeyNotFoundException e){
+	         	UnityEngine.Debug.LogError(in_RowID+" not found: "+e.Message);
 			}
 	       return ret;
 	    }
