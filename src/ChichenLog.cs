@@ -7,7 +7,7 @@ public static class ChichenLog
 {
     static string SaveKey = "CHICHEN_SAVEKEY_";
 
-    public delegate void ChichenLogEvents(ChichenRawData ID);
+    public delegate void ChichenLogEvents(ChichenRawData data);
 
     public static event ChichenLogEvents NewChichenUnlocked;
 

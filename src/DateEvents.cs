@@ -27,14 +27,14 @@ public static class DateEvents
     }
 
 
-    public static void UpdateDatePair(string Key, DateTime dateString)
+    public static void UpdateDatePair(string Key, DateTime date)
     {
         if (dates == null)
             LoadDateData();
         if (dates.ContainsKey(Key) == false)
-            dates.Add(Key, dateString);
+            dates.Add(Key, date);
         else
-            dates[Key] = dateString;
+            dates[Key] = date;
         SaveDates();
     }
     private static void AddDatePair(string Key, string dateString)

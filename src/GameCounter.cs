@@ -61,10 +61,10 @@ public class GameCounter : MonoBehaviour {
         AddToCount(Value, eGameCount.goldFound);
     }
 
-    void NewChichenUnlocked(ChichenRawData ID)
+    void NewChichenUnlocked(ChichenRawData data)
     {
         // Duplicates are not checked, so the same unique id can be added more than once.
-        ChichensUnlocked.Add(ID.UniqueId);
+        ChichensUnlocked.Add(data.UniqueId);
     }
 
 }

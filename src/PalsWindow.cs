@@ -62,8 +62,8 @@ public class PalsWindow : PartySelector
 	/// </summary>
 	public static int GetPalRawDescription(int iD, eWorlds iWorld, int DescriptionID)
 	{
-		string result = DescriptionID == 0 ? string.Empty : "_" + DescriptionID;
-		return PlayerPrefs.GetInt("GARDEN_CHICHEN_DESCRIPTION" + iWorld.ToString() + "_" + iD.ToString() + result);
+		string suffix = DescriptionID == 0 ? string.Empty : "_" + DescriptionID;
+		return PlayerPrefs.GetInt("GARDEN_CHICHEN_DESCRIPTION" + iWorld.ToString() + "_" + iD.ToString() + suffix);
 	}
 
 	public static void SetCustomName(int iD, eWorlds iWorld, string name)

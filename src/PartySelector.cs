@@ -86,12 +86,12 @@ public class PartySelector : MonoBehaviour
     /// </summary>
     public static string GetPalDescription(int iD, eWorlds iWorld, int DescriptionID)
     {
-        string result = DescriptionID == 0 ? string.Empty : "_" + DescriptionID;
+        string suffix = DescriptionID == 0 ? string.Empty : "_" + DescriptionID;
         if (LanguageWizard.GetCurrentLanguageID() == 0)
-            return Google2u.Descriptions.Instance.Rows[PlayerPrefs.GetInt("GARDEN_CHICHEN_DESCRIPTION" + iWorld.ToString() + "_" + iD.ToString() + result)]._EN;
+            return Google2u.Descriptions.Instance.Rows[PlayerPrefs.GetInt("GARDEN_CHICHEN_DESCRIPTION" + iWorld.ToString() + "_" + iD.ToString() + suffix)]._EN;
         else if (LanguageWizard.GetCurrentLanguageID() == 1)
-            return Google2u.Descriptions.Instance.Rows[PlayerPrefs.GetInt("GARDEN_CHICHEN_DESCRIPTION" + iWorld.ToString() + "_" + iD.ToString() + result)]._ESP;
-        else return Google2u.Descriptions.Instance.Rows[PlayerPrefs.GetInt("GARDEN_CHICHEN_DESCRIPTION" + iWorld.ToString() + "_" + iD.ToString() + result)]._EN;
+            return Google2u.Descriptions.Instance.Rows[PlayerPrefs.GetInt("GARDEN_CHICHEN_DESCRIPTION" + iWorld.ToString() + "_" + iD.ToString() + suffix)]._ESP;
+        else return Google2u.Descriptions.Instance.Rows[PlayerPrefs.GetInt("GARDEN_CHICHEN_DESCRIPTION" + iWorld.ToString() + "_" + iD.ToString() + suffix)]._EN;
     }
 
     public void EnableChichenSheet(int ID, int UniqueID, eWorlds world, int Index, int price, eChichenRarity rarity)

@@ -20,7 +20,7 @@ public static class RoomManager
 	}
 	
 	private static List<int> LevelIDS = new List<int>();
-	private static string CurrentWorld = "Room_";
+	private static string RoomNamePrefix = "Room_";
 	public static RoomData GetRandomRoom(int maxRoomCount = 3)
 	{
 		// The limit only counts when the pool refills, so a world change mid-cycle keeps the old
@@ -35,7 +35,7 @@ public static class RoomManager
 		
 		// Loads from Resources under the name Room_ followed by the ID. A missing asset returns
 		// null.
-		return Resources.Load<RoomData>("Rooms/" + CurrentWorld + roomId);
+		return Resources.Load<RoomData>("Rooms/" + RoomNamePrefix + roomId);
 	}
 
 	private static void GenerateLevelIDS(int maxRoomCount = 3)

@@ -302,27 +302,23 @@ public class SoundManager : MonoBehaviour
 
     void CreateSource()
     {
-        AudioSource clip = gameObject.AddComponent<AudioSource>();
-        clip.loop = false;
-        clip.playOnAwake = false;
-        clip.Stop();
+        AudioSource source = gameObject.AddComponent<AudioSource>();
+        source.loop = false;
+        source.playOnAwake = false;
+        source.Stop();
 
-        Sources.Push(clip);
+        Sources.Push(source);
     }
 
     AudioSource GetSource()
     {
-        AudioSource S = null;
-
         // The pool grows without bound when every source is busy.
         if(Sources.Count <= 0)
         {
             CreateSource();
         }
 
-        S = Sources.Pop();
-
-        return S;
+        return Sources.Pop();
     }
 
     public void MuteSound()

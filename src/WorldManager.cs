@@ -131,14 +131,14 @@ public static class WorldManager
 
     public static eWorlds GetNextWord(eWorlds iWorld)
     {
-        int num = ((int)iWorld) + 1;
+        int next = ((int)iWorld) + 1;
         // Wraps after the last enum value back to 0, which assumes the enum is numbered 0 and up
         // with no gaps.
-        if (num >= System.Enum.GetNames(typeof(eWorlds)).Length)
+        if (next >= System.Enum.GetNames(typeof(eWorlds)).Length)
         {
-            num = 0;
+            next = 0;
         }
-        return (eWorlds)num;
+        return (eWorlds)next;
     }
 
     public static bool isWorldUnlocked(eWorlds world)
