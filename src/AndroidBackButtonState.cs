@@ -28,8 +28,7 @@ public static class AndroidBackButtonState
 		}
 		if (elementStack.Count > 0)
 		{
-			AndroidBackButtonHideElement bbe = elementStack.Peek();
-			bbe.CallEvents();
+			elementStack.Peek().CallEvents();
 		}
 		else if (!lockMessage)
 		{

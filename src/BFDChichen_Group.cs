@@ -59,7 +59,7 @@ public class BFDChichen_Group : MonoBehaviour
         gameObject.SetActive(true); 
 
         worldCorner.sprite = WorldManager.GetWorldCorner(world);
-        nameLabel.text = name.ToString();
+        nameLabel.text = name;
         ChichenImage.sprite = data.GetRandomSprite();
         InvokeChichenCall = invokeChichenCallback;
         weightLabel.text = weigth;

@@ -75,17 +75,17 @@ public class ChichenController : MonoBehaviour
     }
 
     /// <summary>
-    /// actionCalls[0] being set shows the action components have registered, so a re-enabled pooled
+    /// The Walk call being set shows the action components have registered, so a re-enabled pooled
     /// chichen can restart its loop.
     /// </summary>
     private void OnEnable()
     {
-        if (actionCalls[0] != null)
+        if (actionCalls[(int)eChichenAction.Walk] != null)
             SelectRandomAction();
     }
 
     /// <summary>
-    /// Re-initializes a pooled chichen: data, HP, activation, then any interrupt on slot 3, a reset
+    /// Re-initializes a pooled chichen: data, HP, activation, then the Pop interrupt, a reset
     /// and a fresh random action.
     /// </summary>
     public void InjectSpriterData(ChichenRawData iData, int spawnId)
@@ -95,9 +95,9 @@ public class ChichenController : MonoBehaviour
         spriter.InjectData(data);
         stats.hp = GetOriginalHP();
         gameObject.SetActive(true);
-        if (actionInterrupt[3] != null)
+        if (actionInterrupt[(int)eChichenAction.Pop] != null)
         {
-            actionInterrupt[3].Invoke(currentAction);
+            actionInterrupt[(int)eChichenAction.Pop].Invoke(currentAction);
         }
         mAnimator.SetBool("Pop", false);
         CallReset(currentAction);

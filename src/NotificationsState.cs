@@ -117,8 +117,7 @@ public static class NotificationsState
 		{
 			return -1;
 		}
-		TimeSpan time2 = time - UnbiasedTime.Instance.Now();
-		return ScheduleNotification(title, content, time2);
+		return ScheduleNotification(title, content, time - UnbiasedTime.Instance.Now());
 	}
 
 	public static int ScheduleNotification(string title, string content, TimeSpan time)
@@ -127,8 +126,7 @@ public static class NotificationsState
 		{
 			return -1;
 		}
-		int time2 = (int)time.TotalSeconds;
-		return ScheduleNotification(title, content, time2);
+		return ScheduleNotification(title, content, (int)time.TotalSeconds);
 	}
 
 	/// <summary>
@@ -141,8 +139,7 @@ public static class NotificationsState
 		{
 			return -1;
 		}
-		AndroidNotificationBuilder androidNotificationBuilder = new AndroidNotificationBuilder(0, title, content, time);
-		Singleton<AndroidNotificationManager>.Instance.ScheduleLocalNotification(androidNotificationBuilder);
+		Singleton<AndroidNotificationManager>.Instance.ScheduleLocalNotification(new AndroidNotificationBuilder(0, title, content, time));
 		activeNotification = new GameNotification(0, activeNotification != null ? activeNotification.date : UnbiasedTime.Instance.Now().AddSeconds(time));
 		return 0;
 	}
@@ -153,7 +150,7 @@ public static class NotificationsState
         /// </summary>
         private static void UpdateActiveNotification()
         {
-            if (activeNotification.id == -1f || activeNotification == null) return;
+            if (activeNotification.id == -1 || activeNotification == null) return;
 
             if (activeNotificationChangedEvent != null)
             {

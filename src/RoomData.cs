@@ -115,7 +115,7 @@ public class RoomData : MonoBehaviour {
 			int spawn = Mathf.CeilToInt(BonusCoins*0.2f);
 			int parts = UnityEngine.Random.Range(1,4);
 			for(int i=0; i<parts; i++)
-				DropsManager.instance.SpawnGold(caller.position,Mathf.CeilToInt((float)spawn/(float)parts));
+				DropsManager.instance.SpawnGold(caller.position,Mathf.CeilToInt((float)spawn/parts));
 			BonusCoins-=spawn;
 		} else {
 			// Without bonus coins, each call still drops a single coin.

@@ -119,9 +119,8 @@ public class TutorialManager : MonoBehaviour
         {
             lastStep.Dectivate();
         }
-        // Same key as tutorialKey; after this onTutorial reads false and Awake no longer clears
-        // preferences.
-        PlayerPrefs.SetInt("TUTORIAL_PASSED", 1);
+        // After this onTutorial reads false and Awake no longer clears preferences.
+        PlayerPrefs.SetInt(tutorialKey, 1);
     }
 
     public void TapItTutorial()
