@@ -1,4 +1,4 @@
-// The player's input: one command a line, as DESIGN.md "The start" lists them, turned into what a user
+// The player's input: one command a line, as the README lists them, turned into what a user
 // does on the phone (touch the world, press a button, type, slide, the back key, answer a dialog...).
 using System;
 using System.Collections.Generic;
@@ -120,7 +120,7 @@ public static class Commands
 	static void Click(string name, TextWriter output)
 	{
 		Button found = null;
-		bool inactiveOne = false;
+		bool notInteractable = false;
 		foreach (Button button in UnityEngine.Object.FindObjectsOfType<Button>())
 		{
 			if (button.gameObject.name != name || !button.IsActive())
@@ -130,11 +130,11 @@ public static class Commands
 				found = button;
 				break;
 			}
-			inactiveOne = true;
+			notInteractable = true;
 		}
 		if (found == null)
 		{
-			output.WriteLine(inactiveOne
+			output.WriteLine(notInteractable
 				? "error: button '" + name + "' is not interactable"
 				: "error: no active button '" + name + "'");
 			return;

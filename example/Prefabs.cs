@@ -169,8 +169,7 @@ public static class Prefabs
 			GameObject prop = Child("Prop_" + w + "_" + i, go, props[i].x, props[i].y);
 			SpriteRenderer propRenderer = prop.AddComponent<SpriteRenderer>();
 			propRenderer.sprite = Art("Settings/" + w + "_prop_" + i);
-			prop.AddComponent<DynamicSorting>();
-			Kit.Set(prop.GetComponent<DynamicSorting>(), "linkedRenderers", new SpriteRenderer[0]);
+			Kit.Set(prop.AddComponent<DynamicSorting>(), "linkedRenderers", new SpriteRenderer[0]);
 			Kit.Set(prop.AddComponent<RandomFlipper>(), "mRenderer", propRenderer);
 		}
 

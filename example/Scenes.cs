@@ -182,8 +182,7 @@ class GardenBuilder
 		GameObject go;
 
 		GameManager gameManager = Obj("GameManager", systems).AddComponent<GameManager>();
-		AdFly adFly = BuildAdFly();
-		gameManager.adFly = adFly;
+		gameManager.adFly = BuildAdFly();
 
 		PlayerGameInput input = Obj("PlayerGameInput", systems).AddComponent<PlayerGameInput>();
 		Set(input, "chichenLayer", (LayerMask)(1 << Prefabs.ChichenLayer));

@@ -54,7 +54,7 @@ public class AndroidNotificationManager : Singleton<AndroidNotificationManager>
     public void ScheduleLocalNotification(AndroidNotificationBuilder builder)
     {
         scheduled.RemoveAll(n => n.id == builder.Id);
-        var n2 = new ScheduledNotification
+        var notification = new ScheduledNotification
         {
             id = builder.Id,
             title = builder.Title,
@@ -62,8 +62,8 @@ public class AndroidNotificationManager : Singleton<AndroidNotificationManager>
             seconds = builder.Time,
             fireTime = UnbiasedTime.Instance.Now().AddSeconds(builder.Time)
         };
-        scheduled.Add(n2);
-        Debug.Log("AndroidNotificationManager: scheduled " + n2);
+        scheduled.Add(notification);
+        Debug.Log("AndroidNotificationManager: scheduled " + notification);
     }
 
     public void CancelLocalNotification(int id, bool clearFromPrefs = true)

@@ -31,8 +31,7 @@ namespace TMPro
             get { return m_Text; }
             set
             {
-                string v = value ?? "";
-                m_Text = v;
+                m_Text = value ?? "";
             }
         }
     }

@@ -31,7 +31,7 @@ namespace UnityEngine
             }
             Dictionary<object, object> map = new Dictionary<object, object>(ReferenceEqualityComparer.Instance);
             GameObject root = CloneTree(go ?? comp.m_GameObject, map, parent, worldStays, hasPos, pos);
-            return go != null ? (Object)root : (Object)map[comp];
+            return go != null ? root : (Object)map[comp];
         }
 
         static GameObject CloneTree(GameObject src, Dictionary<object, object> map, Transform parent, bool worldStays, bool hasPos, Vector3 pos)

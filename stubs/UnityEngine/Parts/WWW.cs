@@ -63,8 +63,7 @@ namespace UnityEngine
             string b = Environment.GetEnvironmentVariable("WWW_BASE");
             if (string.IsNullOrEmpty(b)) b = "http://127.0.0.1:5055";
             Uri baseUri = new Uri(b);
-            UriBuilder ub = new UriBuilder(u) { Scheme = baseUri.Scheme, Host = baseUri.Host, Port = baseUri.Port };
-            return ub.Uri;
+            return new UriBuilder(u) { Scheme = baseUri.Scheme, Host = baseUri.Host, Port = baseUri.Port }.Uri;
         }
 
         async Task Send(HttpRequestMessage request)
