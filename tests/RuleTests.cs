@@ -1,4 +1,4 @@
-// Rules the jobs rest on, one class a game class: each test fails when its rule breaks.
+// Rules the play tests rest on, one class a game class: each test fails when its rule breaks.
 // Rules that need no scene start from TestGame.Fresh(); the others launch a returning player's garden.
 using System;
 using System.Collections.Generic;

@@ -1,18 +1,19 @@
-// Jobs 9 to 16 of DESIGN.md, one test a job, played through example/'s scenes with the player's commands.
+// Shop, ad, feeding, party, log, worlds, tutorial and settings, played through example/'s scenes with the
+// player's commands.
 using System.Linq;
 using TMPro;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-public class JobTestsB
+public class MenuAndWorldPlayTests
 {
 	static string Label(string name) { return RuleGame.Label(name); }
 	static bool Shown(string name) { return TestGame.Find(name) != null; }
 	static string Art(string name) { return TestGame.Find(name).GetComponent<Image>().sprite.name; }
 
 	[Fact]
-	public void Job09_ShopPricesAndOnlyApprovedPurchasesPay()
+	public void ShopPricesAndOnlyApprovedPurchasesPay()
 	{
 		RuleGame.Returning();
 		TestGame.Do("click ShopButton");
@@ -34,7 +35,7 @@ public class JobTestsB
 	}
 
 	[Fact]
-	public void Job10_AfterSixEggsTheAdOfferDropsCoins()
+	public void AfterSixEggsTheAdOfferDropsCoins()
 	{
 		RuleGame.Returning(("CAT_TRAVEL_COUNT", 5));
 		TestGame.Do("wait 20");
@@ -56,7 +57,7 @@ public class JobTestsB
 	}
 
 	[Fact]
-	public void Job11_FeedModeWalksHomeAndTenFeedsRaiseTheLevel()
+	public void FeedModeWalksHomeAndTenFeedsRaiseTheLevel()
 	{
 		RuleGame.Returning(("FeedyCounts", 100));
 		TestGame.Do("click FeedButton", "wait 6");
@@ -83,7 +84,7 @@ public class JobTestsB
 	}
 
 	[Fact]
-	public void Job12_PartyShowsPalsAndTheSheetRenamesAndSells()
+	public void PartyShowsPalsAndTheSheetRenamesAndSells()
 	{
 		RuleGame.Returning(("POPULATION_Caves", 2), ("GARDEN_CHICHEN_Caves_0", 3), ("GARDEN_CHICHEN_Caves_1", 5), ("GARDEN_CHICHEN_NAME_Caves_1", 7), ("FeedProgress_Caves_1", 4));
 		ChichenRawData rare = WorldManager.currentWorldData.chichensOnLevel[2];
@@ -128,7 +129,7 @@ public class JobTestsB
 	}
 
 	[Fact]
-	public void Job13_TheLogBrowsesWorldsAndTravels()
+	public void TheLogBrowsesWorldsAndTravels()
 	{
 		RuleGame.Returning(("WORLDUNLOCKED_Caves", 1), ("CHICHEN_SAVEKEY_4", 1));
 		TestGame.Do("click MenuButton", "click LogButton");
@@ -148,7 +149,7 @@ public class JobTestsB
 	}
 
 	[Fact]
-	public void Job14_WorldsChangeBehindTheCurtainAndUnlockWithGems()
+	public void WorldsChangeBehindTheCurtainAndUnlockWithGems()
 	{
 		RuleGame.Returning(("WORLD_TUTORIAL", 1), ("SmartyCounts", 20));
 		Assert.Equal("1/10", Label("PopulationLabel"));
@@ -174,7 +175,7 @@ public class JobTestsB
 	}
 
 	[Fact]
-	public void Job15_TheFirstLaunchTutorialAndTheLaterOnes()
+	public void TheFirstLaunchTutorialAndTheLaterOnes()
 	{
 		UnityEngine.Random.InitState(1);   // the tutorial's egg hatches an uncommon pal, so the log fills later
 		TestGame.Fresh();
@@ -236,7 +237,7 @@ public class JobTestsB
 	}
 
 	[Fact]
-	public void Job16_SettingsLanguageVolumeNotificationsAndMute()
+	public void SettingsLanguageVolumeNotificationsAndMute()
 	{
 		RuleGame.Returning();
 		TestGame.Do("click MenuButton", "click SettingsButton", "click FlagES");

@@ -1,4 +1,5 @@
-// Jobs 1-8 of DESIGN.md, one test a job: the scenes built by example/, driven by the player's commands.
+// The garden's play (launch, chichens, taps, eggs, hatching, slots, coins and gems): the scenes built by
+// example/, driven by the player's commands.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -8,7 +9,7 @@ using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Xunit;
 
-public class JobTestsA
+public class GardenPlayTests
 {
 	const eWorlds Forest = eWorlds.Forest;
 
@@ -32,7 +33,7 @@ public class JobTestsA
 	}
 
 	[Fact]
-	public void Job01_TheSplashFadesIntoTheGardenAndPlayClosesTheBetaScreen()
+	public void TheSplashFadesIntoTheGardenAndPlayClosesTheBetaScreen()
 	{
 		TestGame.Fresh();
 		Scenes.Register();
@@ -58,7 +59,7 @@ public class JobTestsA
 	}
 
 	[Fact]
-	public void Job02_SavedChichensSpawnOrTheWorldsFirstOneAndTheyWander()
+	public void SavedChichensSpawnOrTheWorldsFirstOneAndTheyWander()
 	{
 		// Nothing saved: the world's first chichen, saved as pal 0, in the Forest's props.
 		UnityEngine.Random.InitState(2);
@@ -104,7 +105,7 @@ public class JobTestsA
 	}
 
 	[Fact]
-	public void Job03_ATapPopsTheChichenAndItsEggnergyFliesToTheBarUpToTheLimit()
+	public void ATapPopsTheChichenAndItsEggnergyFliesToTheBarUpToTheLimit()
 	{
 		RuleGame.Returning();
 		TestGame.Do("click BFDExitArrow");
@@ -138,7 +139,7 @@ public class JobTestsA
 	}
 
 	[Fact]
-	public void Job04_AFullBarGivesAnEggOnItsTimerAndTheThirteenthAsksForARating()
+	public void AFullBarGivesAnEggOnItsTimerAndTheThirteenthAsksForARating()
 	{
 		RuleGame.Returning(("CAT_TRAVEL_COUNT", 12));
 		TestGame.Do("click BFDExitArrow");
@@ -159,7 +160,7 @@ public class JobTestsA
 	}
 
 	[Fact]
-	public void Job05_AReadyEggHatchesWithTheRevealAndAnEarlyHatchIsFreeOnceThenPaid()
+	public void AReadyEggHatchesWithTheRevealAndAnEarlyHatchIsFreeOnceThenPaid()
 	{
 		UnityEngine.Random.InitState(1);
 		RuleGame.Returning();
@@ -203,7 +204,7 @@ public class JobTestsA
 	}
 
 	[Fact]
-	public void Job06_AFullGardenSwapsAPalForTheNewcomerOrKeepsThePartyForCoins()
+	public void AFullGardenSwapsAPalForTheNewcomerOrKeepsThePartyForCoins()
 	{
 		UnityEngine.Random.InitState(3);
 		RuleGame.Returning(("POPULATION_Forest", 10), ("GARDEN_CHICHEN_Forest_3", 2));
@@ -234,7 +235,7 @@ public class JobTestsA
 	}
 
 	[Fact]
-	public void Job07_SlotsAreBoughtWithGemsAndAFullRowOpensOrForgetsTheEgg()
+	public void SlotsAreBoughtWithGemsAndAFullRowOpensOrForgetsTheEgg()
 	{
 		RuleGame.Returning(("CAT_TRAVEL_COUNT", 2));
 		TestGame.Do("click BFDExitArrow");
@@ -274,7 +275,7 @@ public class JobTestsA
 	}
 
 	[Fact]
-	public void Job08_CoinsAndGemsAreCollectedExchangedAndKept()
+	public void CoinsAndGemsAreCollectedExchangedAndKept()
 	{
 		RuleGame.Returning(("DerpyCounts", 1000), ("SmartyCounts", 2));
 		Assert.Equal("1000", Label("CoinsLabel"));

@@ -1,5 +1,6 @@
-// Jobs 17-23 of DESIGN.md, one test a job, as the player does them: example/'s scenes driven by the
-// player's commands; each asserts what the job promises, read from the game's state or the screen.
+// Notifications, back key, share, promo code, links, rooms and the game's debug tools, as the player does
+// them: example/'s scenes driven by the player's commands; each asserts what the feature promises, read
+// from the game's state or the screen.
 using System;
 using System.IO;
 using System.Linq;
@@ -12,7 +13,7 @@ using UnityEngine.Advertisements;
 using UnityEngine.UI;
 using Xunit;
 
-public class JobTestsC
+public class DeviceAndRoomPlayTests
 {
 	/// <summary>A returning player's garden with an egg in slot 0 that opens this many minutes from now.</summary>
 	static void ReturningWithEgg(double minutes)
@@ -26,7 +27,7 @@ public class JobTestsC
 	}
 
 	[Fact]
-	public void Job17_Notifications()
+	public void Notifications()
 	{
 		// No egg: the 7-day and 15-day reminders alone.
 		RuleGame.Returning();
@@ -56,7 +57,7 @@ public class JobTestsC
 	}
 
 	[Fact]
-	public void Job18_AndroidBack()
+	public void AndroidBack()
 	{
 		RuleGame.Returning();
 		TestGame.Do("click MenuButton", "click SettingsButton", "click RateUsButton", "back");
@@ -77,7 +78,7 @@ public class JobTestsC
 	}
 
 	[Fact]
-	public void Job19_Share()
+	public void Share()
 	{
 		// Run after a scene reload: a grant reaching an old handler would pay twice.
 		ReturningWithEgg(-1);
@@ -100,7 +101,7 @@ public class JobTestsC
 	}
 
 	[Fact]
-	public void Job20_PromoCode()
+	public void PromoCode()
 	{
 		TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
 		probe.Start();
@@ -129,7 +130,7 @@ public class JobTestsC
 	}
 
 	[Fact]
-	public void Job21_RateUsAndLinks()
+	public void RateUsAndLinks()
 	{
 		RuleGame.Returning();
 		TestGame.Do("click MenuButton", "click SettingsButton", "click WebsiteButton", "click RateUsButton", "click RateLaterButton");
@@ -146,7 +147,7 @@ public class JobTestsC
 	}
 
 	[Fact]
-	public void Job22_Rooms()
+	public void Rooms()
 	{
 		RuleGame.Returning();
 		TestGame.Do("click MenuButton", "click SettingsButton", "click DebugButton", "click DebugRoomButton");
@@ -184,7 +185,7 @@ public class JobTestsC
 	}
 
 	[Fact]
-	public void Job23_ToolsInTheGame()
+	public void ToolsInTheGame()
 	{
 		RuleGame.Returning();
 		StringWriter log = new StringWriter();
