@@ -195,11 +195,11 @@ public class Feeder : MonoBehaviour
 
 
         // Redraws every pet's stats, since the fed pet's level and limit may have changed.
-        int c2index = 0;
+        int statIndex = 0;
         foreach (KeyValuePair<int, ChichenController> c in Garden.instance.spawnedChichens)
         {
-            feedUI.DrawFeedStatAtIndex(c.Value.transform, c2index, PalsWindow.GetPalChichenName(c2index, WorldManager.currentWorld), GetGordiLevel(PartySelector.GetPalWeigthRaw(c2index, WorldManager.currentWorld)), PartySelector.GetPalWeigthRaw(c2index, WorldManager.currentWorld), GetChichenFeedProgress(c2index, WorldManager.currentWorld), GetFeedLimit(GetGordiLevel(PartySelector.GetPalWeigthRaw(c2index, WorldManager.currentWorld))),WorldManager.currentWorld);
-            c2index++;
+            feedUI.DrawFeedStatAtIndex(c.Value.transform, statIndex, PalsWindow.GetPalChichenName(statIndex, WorldManager.currentWorld), GetGordiLevel(PartySelector.GetPalWeigthRaw(statIndex, WorldManager.currentWorld)), PartySelector.GetPalWeigthRaw(statIndex, WorldManager.currentWorld), GetChichenFeedProgress(statIndex, WorldManager.currentWorld), GetFeedLimit(GetGordiLevel(PartySelector.GetPalWeigthRaw(statIndex, WorldManager.currentWorld))),WorldManager.currentWorld);
+            statIndex++;
         }
 
     }
